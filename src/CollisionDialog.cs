@@ -15,6 +15,11 @@ namespace PinSetup2
         bool myButtonUsed;
 
         /// <summary>
+        /// Mirrors collisionCheckBox: while it is set, Form1.Collision skips the prompt.
+        /// </summary>
+        public static bool collisionDoForAll;
+
+        /// <summary>
         /// The initial table cell state.
         /// </summary>
         string initialCellState;
@@ -39,6 +44,11 @@ namespace PinSetup2
 
             initialCellState = state;
         }    
+
+        private void collisionCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            collisionDoForAll = collisionCheckBox.Checked;
+        }
    
     }
 }

@@ -395,7 +395,7 @@ namespace PinSetup2
                         j++;
                         // Only the first field of each line is stored per pin; the other arrays
                         // are left empty here.
-                        Obnerix3 = portInformation[0][0];
+                        Damian3 = portInformation[0][0];
 
                         // add each to populate table
                         if (numPins == 0)   //only update these values if first time through the loop
@@ -652,9 +652,77 @@ namespace PinSetup2
             Peripheral.location[0].X = Peripheral.location[0].Y = 15;
             Peripheral.location[1].X = Peripheral.location[1].Y = 15;
             peripherals.Clear();
+            groupBox1.Controls.Clear();
+            if (File.Exists(path))
+            {
+                using (StreamReader sr = new StreamReader(path))
+                {
+                    string[] lines = sr.ReadLine().Split(',');
+                    while (lines[0] != null)
+                        peripherals.Add(new Peripheral(sr, groupBox1, ref lines));
+                }
+            }
 
             UpdateStatusBar();
             saved = true;
+        }
+
+        /// <summary>
+        /// Reads the selected device's functions.csv, one "port,pin number,function,peripheral,
+        /// peripheral number" line per port and function, into the device tables, and fills the
+        /// Modules tree with a node per peripheral holding a node per module (peripheral and
+        /// number, as UART0). globalCounter becomes the number of pin lines in mux.csv.
+        /// </summary>
+        private void populatePeripheralList()
+        {
+            String filePath = Application.StartupPath + "\\devices\\"
+                + deviceLineComboBox.SelectedItem.ToString().ToLower() + "\\"
+                + deviceComboBox.SelectedItem.ToString().ToLower() + "\\";
+            string[] lines = File.Exists(filePath + "functions.csv") ? File.ReadAllLines(filePath + "functions.csv") : new string[0];
+            globalCounter = File.Exists(filePath + "mux.csv") ? File.ReadAllLines(filePath + "mux.csv").Length : 0;
+
+            pinCounterOld = pinCounter = lines.Length;
+            devicePorts = new string[pinCounterOld];
+            devicePins = new string[pinCounterOld];
+            deviceFunction = new string[pinCounterOld];
+            devicePeripherals = new string[pinCounterOld];
+            devicePeripheralNumber = new string[pinCounterOld];
+            panelModule = new string[pinCounterOld];
+            panelModuleUnique = new string[pinCounterOld];
+            deviceFunctionUnique = new string[pinCounterOld];
+            peripheralPinAvailable = new int[pinCounterOld];
+            peripheralUsedPinCount = new int[pinCounterOld];
+
+            int modules = 0;
+            for (int s = 0; s < pinCounterOld; s++)
+            {
+                string[] items = lines[s].Split(',');
+                devicePorts[s] = items[0];
+                devicePins[s] = items[1];
+                deviceFunction[s] = items[2];
+                devicePeripherals[s] = items[3];
+                devicePeripheralNumber[s] = items[4];
+                panelModule[s] = items[3] + items[4];
+                // Only a function's first line is unique, so each function is counted once.
+                if (Array.IndexOf(deviceFunction, items[2], 0, s) < 0)
+                    deviceFunctionUnique[s] = items[2];
+
+                int j = Array.IndexOf(panelModuleUnique, panelModule[s], 0, modules);
+                if (j < 0)
+                {
+                    j = modules++;
+                    panelModuleUnique[j] = panelModule[s];
+                    TreeNode[] parent = ModulestreeView.Nodes.Find(items[3], false);
+                    (parent.Length > 0 ? parent[0] : ModulestreeView.Nodes.Add(items[3], items[3])).Nodes.Add(panelModule[s], panelModule[s]);
+                }
+                // A module's available pins are its different functions.
+                bool repeated = false;
+                for (int t = 0; t < s; t++)
+                    if (deviceFunction[t] == items[2] && panelModule[t] == panelModule[s])
+                        repeated = true;
+                if (!repeated)
+                    peripheralPinAvailable[j]++;
+            }
         }
 
         private void ClearAllClick(object sender, EventArgs e)
@@ -754,7 +822,7 @@ namespace PinSetup2
             // use and are not stacked.
             if (collisionDlg == null)
             {
-                collisionDlg = new CollisionDialog();
+                collisionDlg = new CollisionDialog(Handle, message);
                 collisionDlg.button1.Click += new EventHandler(OnYes);
                 collisionDlg.button3.Click += new EventHandler(OnNo);
                 collisionDlg.FormClosed += new FormClosedEventHandler(CollisionDlg_FormClosed);

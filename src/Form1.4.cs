@@ -29,6 +29,69 @@ namespace PinSetup2
         }
 
         /// <summary>
+        /// Brings each peripheral's tick in line with the grid without setting any pins: a
+        /// peripheral is ticked when every pin that GetPins() gives is enabled. While a tick
+        /// changes, the check box runs its extraHandler, which only tracks the state, in place of
+        /// its mainHandler. The option boxes of a ticked combination follow their own pins.
+        /// </summary>
+        private void CheckPeripherals()
+        {
+            foreach (Peripheral p in peripherals)
+            {
+                CheckBox box = (CheckBox)p.thisControl;
+                if (box.Checked != PinsEnabled(p.GetPins()))
+                {
+                    box.CheckedChanged -= p.mainHandler;
+                    box.CheckedChanged += p.extraHandler;
+                    if (box.Checked)
+                        p.UncheckPeripheral();
+                    else
+                        p.CheckPeripheral();
+                    box.CheckedChanged -= p.extraHandler;
+                    box.CheckedChanged += p.mainHandler;
+                }
+                if (p.type == Peripheral.PeripheralType.COMBO && box.Checked)
+                {
+                    foreach (Peripheral.PartialPeripheral pp in p.options)
+                    {
+                        CheckBox option = (CheckBox)p.GetSubControl(pp);
+                        if (option.Checked != PinsEnabled(pp.GetPins()))
+                        {
+                            option.CheckedChanged -= p.subHandler;
+                            if (option.Checked)
+                                p.UncheckPartialPeripheral(pp);
+                            else
+                                p.CheckPartialPeripheral(pp);
+                            option.CheckedChanged += p.subHandler;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when every named pin is enabled in the grid. Names match without case, and "*"
+        /// matches any run of characters, as in SetCheckedItem.
+        /// </summary>
+        private bool PinsEnabled(string[] pins)
+        {
+            foreach (string pin in pins)
+            {
+                string pattern = '^' + pin.Replace("*", ".*").ToLower() + '$';
+                bool found = false;
+                forPinMux(delegate(int i, int j)
+                {
+                    foreach (string name in pinDisplayDataGridView[i, j].Value.ToString().Split('/'))
+                        if (pinDisplayDataGridView[i, j].Style.BackColor == cEnabled && System.Text.RegularExpressions.Regex.IsMatch(name.ToLower(), pattern))
+                            found = true;
+                }, 0, -1);
+                if (!found)
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Sets single pin to specified state, if needed, sets muxs to find the path without collisions.
         /// </summary>
         /// <param name="PinName">Name of the peripheral or GPIO pin to be processed.</param>

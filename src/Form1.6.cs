@@ -50,7 +50,7 @@ namespace PinSetup2
         private void Form2Dlg_FormClosed(object sender, FormClosedEventArgs e)
         {
             //reset jtag color
-            SetCheckedItem(" ", 3, 0, 0);
+            SetCheckedItem(" ", 2, 0, 0);
 
             // The reference is set to null so that the next OnFind builds a new dialog instead of
             // touching a disposed one.

@@ -554,5 +554,76 @@ namespace PinSetup2
         /// Callback that receives a pair of indices.
         /// </summary>
         public delegate void iterateAll(int i, int j);
+
+        /// <summary>
+        /// Callback that receives the visited cell, which is also the grid's current cell.
+        /// </summary>
+        public delegate void iterateCell(DataGridViewCell cell);
+
+        /// <summary>
+        /// Calls del for every pin row and every column from first to last (column, row); a last
+        /// of -1 means up to the last column.
+        /// </summary>
+        private void forPinMux(iterateAll del, int first, int last)
+        {
+            if (last == -1)
+                last = pinDisplayDataGridView.Columns.Count - 1;
+            for (int i = first; i <= last; i++)
+                for (int j = 0; j < pinDisplayDataGridView.Rows.Count; j++)
+                    del(i, j);
+        }
+
+        /// <summary>
+        /// Like the iterateAll form, but makes each visited cell the grid's current cell before
+        /// del reads it. Cells of hidden columns cannot be current and are not visited.
+        /// </summary>
+        private void forPinMux(iterateCell del, int first, int last)
+        {
+            forPinMux((i, j) =>
+            {
+                if (pinDisplayDataGridView.Columns[i].Visible)
+                {
+                    pinDisplayDataGridView.CurrentCell = pinDisplayDataGridView[i, j];
+                    del(pinDisplayDataGridView[i, j]);
+                }
+            }, first, last);
+        }
+
+        /// <summary>
+        /// Undoes the search highlight: SetCell state 2 keeps a cell's colour in its ForeColor.
+        /// </summary>
+        private void clearSearch()
+        {
+            forPinMux(delegate(int i, int j)
+            {
+                if (pinDisplayDataGridView[i, j].Style.BackColor == cSearch)
+                {
+                    pinDisplayDataGridView[i, j].Style.BackColor = pinDisplayDataGridView[i, j].Style.ForeColor;
+                    pinDisplayDataGridView[i, j].Style.ForeColor = cForeDefault;
+                }
+            }, 0, -1);
+        }
+
+        /// <summary>
+        /// The Modules tree's select step. While a module is ticked, searchPeripheralFunctions
+        /// [searchIndex] is the function to place: it is placed once, on a free pin where one
+        /// carries it, and then dropped from the list. While a module is unticked that entry is
+        /// null, and the current cell is disabled when it holds one of the module's functions and
+        /// is enabled or in collision.
+        /// </summary>
+        private void onSearchSelect(int message)
+        {
+            DataGridViewCell cell = pinDisplayDataGridView.CurrentCell;
+            if (searchPeripheralFunctions[searchIndex] != null)
+            {
+                SetCheckedItem(searchPeripheralFunctions[searchIndex], 1);
+                searchPeripheralFunctions[searchIndex] = null;
+            }
+            else if (Array.IndexOf(searchPeripheralFunctions, cell.Value.ToString()) >= 0 &&
+                (cell.Style.BackColor == cEnabled || cell.Style.BackColor == cCollision))
+            {
+                SetCell(cell.ColumnIndex, cell.RowIndex, 0);
+            }
+        }
     }
 }

@@ -10,6 +10,957 @@ namespace PinSetup2
 
 	public partial class Form1:Form
 	{
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.menuStrip = new System.Windows.Forms.MenuStrip();
+			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveHeaderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.savePinToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.hardwareFilecsvToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.loadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.loadPinToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.findToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.clearAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.howToUseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStrip = new System.Windows.Forms.ToolStrip();
+			this.openToolStripButton = new System.Windows.Forms.ToolStripButton();
+			this.saveToolStripButton = new System.Windows.Forms.ToolStripButton();
+			this.closeToolStripButton = new System.Windows.Forms.ToolStripButton();
+			this.statusStrip = new System.Windows.Forms.StatusStrip();
+			this.numberToolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+			this.remainingToolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+			this.collisionsToolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+			this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.SelectPin = new System.Windows.Forms.ToolStripMenuItem();
+			this.UnSelectPin = new System.Windows.Forms.ToolStripMenuItem();
+			this.lockPinToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.Find = new System.Windows.Forms.ToolStripMenuItem();
+			this.enableGPIOFunctionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.enableAsInputToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.enableAsOutputToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.enableAsOuputOpenDrainToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.GPIOMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveHeaderFileDialog = new System.Windows.Forms.SaveFileDialog();
+			this.savePinFileDialog = new System.Windows.Forms.SaveFileDialog();
+			this.openPinFileDialog = new System.Windows.Forms.OpenFileDialog();
+			this.label3 = new System.Windows.Forms.Label();
+			this.deviceLabel = new System.Windows.Forms.Label();
+			this.deviceLineComboBox = new System.Windows.Forms.ComboBox();
+			this.deviceComboBox = new System.Windows.Forms.ComboBox();
+			this.CollisionWarnings = new System.Windows.Forms.CheckBox();
+			this.ROMBox = new System.Windows.Forms.CheckBox();
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.pictureBox7 = new System.Windows.Forms.PictureBox();
+			this.pinDisplayLabel = new System.Windows.Forms.Label();
+			this.pinDisplayDataGridView = new System.Windows.Forms.DataGridView();
+			this.label1 = new System.Windows.Forms.Label();
+			this.ModulestreeView = new PinSetup2.Module();
+			this.pictureBox5 = new System.Windows.Forms.PictureBox();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.pictureBox2 = new System.Windows.Forms.PictureBox();
+			this.legendLabel = new System.Windows.Forms.Label();
+			this.legendPanel = new System.Windows.Forms.Panel();
+			this.enabledLegendTextBox = new System.Windows.Forms.TextBox();
+			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.textBox2 = new System.Windows.Forms.TextBox();
+			this.textBox3 = new System.Windows.Forms.TextBox();
+			this.collisionLegendTextBox = new System.Windows.Forms.TextBox();
+			this.searchLegendTextBox = new System.Windows.Forms.TextBox();
+			this.lockedLegendTextBox = new System.Windows.Forms.TextBox();
+			this.disabledLegendTextBox = new System.Windows.Forms.TextBox();
+			this.textBox4 = new System.Windows.Forms.TextBox();
+			this.textBox5 = new System.Windows.Forms.TextBox();
+			this.pictureBox3 = new System.Windows.Forms.PictureBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.HelpBox = new System.Windows.Forms.TextBox();
+			this.label4 = new System.Windows.Forms.Label();
+			this.LogBox = new System.Windows.Forms.RichTextBox();
+			this.ClearLogbutton = new System.Windows.Forms.Button();
+			this.button1 = new System.Windows.Forms.Button();
+			this.pictureBox6 = new System.Windows.Forms.PictureBox();
+			this.pictureBox8 = new System.Windows.Forms.PictureBox();
+			this.clearAllButton = new System.Windows.Forms.Button();
+			this.closeButton = new System.Windows.Forms.Button();
+			this.pictureBox9 = new System.Windows.Forms.PictureBox();
+			this.timer1 = new System.Windows.Forms.Timer(this.components);
+			this.helpProvider1 = new System.Windows.Forms.HelpProvider();
+			this.menuStrip.SuspendLayout();
+			this.toolStrip.SuspendLayout();
+			this.statusStrip.SuspendLayout();
+			this.contextMenuStrip.SuspendLayout();
+			this.GPIOMenuStrip.SuspendLayout();
+			this.legendPanel.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pinDisplayDataGridView)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox9)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// menuStrip
+			// 
+			this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.fileToolStripMenuItem,
+			this.editToolStripMenuItem,
+			this.helpToolStripMenuItem});
+			this.menuStrip.Location = new System.Drawing.Point(0, 0);
+			this.menuStrip.Name = "menuStrip";
+			this.menuStrip.Size = new System.Drawing.Size(1000, 24);
+			this.menuStrip.TabIndex = 0;
+			// 
+			// fileToolStripMenuItem
+			// 
+			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.saveToolStripMenuItem,
+			this.loadToolStripMenuItem,
+			this.exitToolStripMenuItem});
+			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+			this.fileToolStripMenuItem.Text = "&File";
+			// 
+			// saveToolStripMenuItem
+			// 
+			this.saveToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.saveHeaderToolStripMenuItem,
+			this.savePinToolStripMenuItem,
+			this.hardwareFilecsvToolStripMenuItem});
+			this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
+			this.saveToolStripMenuItem.Text = "&Save";
+			// 
+			// saveHeaderToolStripMenuItem
+			// 
+			this.saveHeaderToolStripMenuItem.Name = "saveHeaderToolStripMenuItem";
+			this.saveHeaderToolStripMenuItem.Text = "Source/Header (.c/.h)";
+			this.saveHeaderToolStripMenuItem.Click += new System.EventHandler(this.OnSave);
+			// 
+			// savePinToolStripMenuItem
+			// 
+			this.savePinToolStripMenuItem.Name = "savePinToolStripMenuItem";
+			this.savePinToolStripMenuItem.Text = "Pin file (.pin)";
+			this.savePinToolStripMenuItem.Click += new System.EventHandler(this.OnSavePins);
+			// 
+			// hardwareFilecsvToolStripMenuItem
+			// 
+			this.hardwareFilecsvToolStripMenuItem.Name = "hardwareFilecsvToolStripMenuItem";
+			this.hardwareFilecsvToolStripMenuItem.Text = "Hardware file (.csv)";
+			this.hardwareFilecsvToolStripMenuItem.Click += new System.EventHandler(this.onSaveHW);
+			// 
+			// loadToolStripMenuItem
+			// 
+			this.loadToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.loadPinToolStripMenuItem});
+			this.loadToolStripMenuItem.Name = "loadToolStripMenuItem";
+			this.loadToolStripMenuItem.Text = "&Load";
+			// 
+			// loadPinToolStripMenuItem
+			// 
+			this.loadPinToolStripMenuItem.Name = "loadPinToolStripMenuItem";
+			this.loadPinToolStripMenuItem.Text = "Pin file (.pin)";
+			this.loadPinToolStripMenuItem.Click += new System.EventHandler(this.LoadPinFile);
+			// 
+			// exitToolStripMenuItem
+			// 
+			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+			this.exitToolStripMenuItem.Text = "E&xit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.OnExit);
+			// 
+			// editToolStripMenuItem
+			// 
+			this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.findToolStripMenuItem,
+			this.clearAllToolStripMenuItem});
+			this.editToolStripMenuItem.Name = "editToolStripMenuItem";
+			this.editToolStripMenuItem.Text = "&Edit";
+			// 
+			// findToolStripMenuItem
+			// 
+			this.findToolStripMenuItem.Name = "findToolStripMenuItem";
+			this.findToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
+			this.findToolStripMenuItem.Text = "&Find";
+			this.findToolStripMenuItem.Click += new System.EventHandler(this.OnFind);
+			// 
+			// clearAllToolStripMenuItem
+			// 
+			this.clearAllToolStripMenuItem.Name = "clearAllToolStripMenuItem";
+			this.clearAllToolStripMenuItem.Text = "&Clear all";
+			this.clearAllToolStripMenuItem.Click += new System.EventHandler(this.ClearAllClick);
+			// 
+			// helpToolStripMenuItem
+			// 
+			this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.howToUseToolStripMenuItem,
+			this.aboutToolStripMenuItem});
+			this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+			this.helpToolStripMenuItem.Text = "&Help";
+			// 
+			// howToUseToolStripMenuItem
+			// 
+			this.howToUseToolStripMenuItem.Name = "howToUseToolStripMenuItem";
+			this.howToUseToolStripMenuItem.Text = "How to use";
+			this.howToUseToolStripMenuItem.Click += new System.EventHandler(this.onHowToUse);
+			// 
+			// aboutToolStripMenuItem
+			// 
+			this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+			this.aboutToolStripMenuItem.Text = "&About";
+			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.OnAbout);
+			// 
+			// toolStrip
+			// 
+			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.openToolStripButton,
+			this.saveToolStripButton,
+			this.closeToolStripButton});
+			this.toolStrip.Location = new System.Drawing.Point(0, 24);
+			this.toolStrip.Name = "toolStrip";
+			this.toolStrip.Size = new System.Drawing.Size(1000, 25);
+			this.toolStrip.TabIndex = 1;
+			// 
+			// openToolStripButton
+			// 
+			this.openToolStripButton.Name = "openToolStripButton";
+			this.openToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.openToolStripButton.Text = "Open";
+			this.openToolStripButton.Click += new System.EventHandler(this.LoadPinFile);
+			// 
+			// saveToolStripButton
+			// 
+			this.saveToolStripButton.Name = "saveToolStripButton";
+			this.saveToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.saveToolStripButton.Text = "Save";
+			this.saveToolStripButton.Click += new System.EventHandler(this.OnSavePins);
+			// 
+			// closeToolStripButton
+			// 
+			this.closeToolStripButton.Name = "closeToolStripButton";
+			this.closeToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.closeToolStripButton.Text = "Close";
+			this.closeToolStripButton.Click += new System.EventHandler(this.OnExit);
+			// 
+			// statusStrip
+			// 
+			this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.numberToolStripStatusLabel,
+			this.remainingToolStripStatusLabel,
+			this.collisionsToolStripStatusLabel});
+			this.statusStrip.Location = new System.Drawing.Point(0, 778);
+			this.statusStrip.Name = "statusStrip";
+			this.statusStrip.Size = new System.Drawing.Size(1000, 22);
+			this.statusStrip.TabIndex = 30;
+			// 
+			// numberToolStripStatusLabel
+			// 
+			this.numberToolStripStatusLabel.Name = "numberToolStripStatusLabel";
+			this.numberToolStripStatusLabel.Text = "Number of Pins: 0";
+			// 
+			// remainingToolStripStatusLabel
+			// 
+			this.remainingToolStripStatusLabel.Name = "remainingToolStripStatusLabel";
+			this.remainingToolStripStatusLabel.Text = "Pins Remaining: 0";
+			// 
+			// collisionsToolStripStatusLabel
+			// 
+			this.collisionsToolStripStatusLabel.Name = "collisionsToolStripStatusLabel";
+			this.collisionsToolStripStatusLabel.Text = "Pin Collisions: 0";
+			// 
+			// contextMenuStrip
+			// 
+			this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.SelectPin,
+			this.UnSelectPin,
+			this.lockPinToolStripMenuItem,
+			this.Find,
+			this.enableGPIOFunctionToolStripMenuItem});
+			this.contextMenuStrip.Name = "contextMenuStrip";
+			this.contextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip_Opening);
+			// 
+			// SelectPin
+			// 
+			this.SelectPin.Name = "SelectPin";
+			this.SelectPin.Text = "Select pin";
+			this.SelectPin.Click += new System.EventHandler(this.OnSelectPin);
+			// 
+			// UnSelectPin
+			// 
+			this.UnSelectPin.Name = "UnSelectPin";
+			this.UnSelectPin.Text = "Unselect pin";
+			this.UnSelectPin.Click += new System.EventHandler(this.OnUnSelectPin);
+			// 
+			// lockPinToolStripMenuItem
+			// 
+			this.lockPinToolStripMenuItem.Name = "lockPinToolStripMenuItem";
+			this.lockPinToolStripMenuItem.Text = "Lock pin";
+			this.lockPinToolStripMenuItem.Click += new System.EventHandler(this.OnLockPin);
+			// 
+			// Find
+			// 
+			this.Find.Name = "Find";
+			this.Find.Text = "Find";
+			this.Find.Click += new System.EventHandler(this.OnFind);
+			// 
+			// enableGPIOFunctionToolStripMenuItem
+			// 
+			this.enableGPIOFunctionToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.enableAsInputToolStripMenuItem,
+			this.enableAsOutputToolStripMenuItem,
+			this.enableAsOuputOpenDrainToolStripMenuItem});
+			this.enableGPIOFunctionToolStripMenuItem.Name = "enableGPIOFunctionToolStripMenuItem";
+			this.enableGPIOFunctionToolStripMenuItem.Text = "Enable GPIO function";
+			// 
+			// enableAsInputToolStripMenuItem
+			// 
+			this.enableAsInputToolStripMenuItem.Name = "enableAsInputToolStripMenuItem";
+			this.enableAsInputToolStripMenuItem.Text = "as input";
+			this.enableAsInputToolStripMenuItem.Click += new System.EventHandler(this.onEnableInput);
+			// 
+			// enableAsOutputToolStripMenuItem
+			// 
+			this.enableAsOutputToolStripMenuItem.Name = "enableAsOutputToolStripMenuItem";
+			this.enableAsOutputToolStripMenuItem.Text = "as output";
+			this.enableAsOutputToolStripMenuItem.Click += new System.EventHandler(this.onEnableOutput);
+			// 
+			// enableAsOuputOpenDrainToolStripMenuItem
+			// 
+			this.enableAsOuputOpenDrainToolStripMenuItem.Name = "enableAsOuputOpenDrainToolStripMenuItem";
+			this.enableAsOuputOpenDrainToolStripMenuItem.Text = "as output open drain";
+			this.enableAsOuputOpenDrainToolStripMenuItem.Click += new System.EventHandler(this.onEnableOpenDrain);
+			// 
+			// GPIOMenuStrip
+			// 
+			this.GPIOMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.toolStripMenuItem3,
+			this.toolStripMenuItem4,
+			this.toolStripMenuItem5,
+			this.toolStripMenuItem6,
+			this.toolStripMenuItem2,
+			this.toolStripMenuItem7});
+			this.GPIOMenuStrip.Name = "GPIOMenuStrip";
+			// 
+			// toolStripMenuItem3
+			// 
+			this.toolStripMenuItem3.Name = "toolStripMenuItem3";
+			this.toolStripMenuItem3.Text = "Enable GPIO as input";
+			this.toolStripMenuItem3.Click += new System.EventHandler(this.onEnableInput);
+			// 
+			// toolStripMenuItem4
+			// 
+			this.toolStripMenuItem4.Name = "toolStripMenuItem4";
+			this.toolStripMenuItem4.Text = "Enable GPIO as output";
+			this.toolStripMenuItem4.Click += new System.EventHandler(this.onEnableOutput);
+			// 
+			// toolStripMenuItem5
+			// 
+			this.toolStripMenuItem5.Name = "toolStripMenuItem5";
+			this.toolStripMenuItem5.Text = "Enable GPIO as output open drain";
+			this.toolStripMenuItem5.Click += new System.EventHandler(this.onEnableOpenDrain);
+			// 
+			// toolStripMenuItem6
+			// 
+			this.toolStripMenuItem6.Name = "toolStripMenuItem6";
+			this.toolStripMenuItem6.Text = "Unselect pin";
+			this.toolStripMenuItem6.Click += new System.EventHandler(this.OnUnSelectPin);
+			// 
+			// toolStripMenuItem2
+			// 
+			this.toolStripMenuItem2.Name = "toolStripMenuItem2";
+			this.toolStripMenuItem2.Text = "Lock pin";
+			this.toolStripMenuItem2.Click += new System.EventHandler(this.OnLockPin);
+			// 
+			// toolStripMenuItem7
+			// 
+			this.toolStripMenuItem7.Name = "toolStripMenuItem7";
+			this.toolStripMenuItem7.Text = "Find";
+			this.toolStripMenuItem7.Click += new System.EventHandler(this.OnFind);
+			// 
+			// saveHeaderFileDialog
+			// 
+			this.saveHeaderFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.saveFileDialog1_FileOk_1);
+			// 
+			// savePinFileDialog
+			// 
+			this.savePinFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.SavePinsToFile);
+			// 
+			// openPinFileDialog
+			// 
+			this.openPinFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.ReadPinsFromFile);
+			// 
+			// label3
+			// 
+			this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+			this.label3.Location = new System.Drawing.Point(12, 56);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(230, 20);
+			this.label3.TabIndex = 2;
+			this.label3.Text = "C Series PinMux Utility";
+			this.label3.Click += new System.EventHandler(this.label3_Click);
+			// 
+			// deviceLabel
+			// 
+			this.deviceLabel.Location = new System.Drawing.Point(250, 58);
+			this.deviceLabel.Name = "deviceLabel";
+			this.deviceLabel.Size = new System.Drawing.Size(50, 16);
+			this.deviceLabel.TabIndex = 3;
+			this.deviceLabel.Text = "Device:";
+			// 
+			// deviceLineComboBox
+			// 
+			this.deviceLineComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.deviceLineComboBox.Location = new System.Drawing.Point(300, 55);
+			this.deviceLineComboBox.Name = "deviceLineComboBox";
+			this.deviceLineComboBox.Size = new System.Drawing.Size(110, 21);
+			this.deviceLineComboBox.TabIndex = 4;
+			this.deviceLineComboBox.SelectedIndexChanged += new System.EventHandler(this.OnDeviceLineChanged);
+			// 
+			// deviceComboBox
+			// 
+			this.deviceComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.deviceComboBox.Location = new System.Drawing.Point(416, 55);
+			this.deviceComboBox.Name = "deviceComboBox";
+			this.deviceComboBox.Size = new System.Drawing.Size(140, 21);
+			this.deviceComboBox.TabIndex = 5;
+			this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.OnDeviceChanged);
+			// 
+			// CollisionWarnings
+			// 
+			this.CollisionWarnings.Checked = true;
+			this.CollisionWarnings.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.CollisionWarnings.Location = new System.Drawing.Point(570, 56);
+			this.CollisionWarnings.Name = "CollisionWarnings";
+			this.CollisionWarnings.Size = new System.Drawing.Size(130, 20);
+			this.CollisionWarnings.TabIndex = 6;
+			this.CollisionWarnings.Text = "Collision warnings";
+			this.CollisionWarnings.MouseEnter += new System.EventHandler(this.Warning_hover);
+			this.CollisionWarnings.MouseLeave += new System.EventHandler(this.Warning_leave);
+			// 
+			// ROMBox
+			// 
+			this.ROMBox.Location = new System.Drawing.Point(705, 56);
+			this.ROMBox.Name = "ROMBox";
+			this.ROMBox.Size = new System.Drawing.Size(110, 20);
+			this.ROMBox.TabIndex = 7;
+			this.ROMBox.Text = "Use ROM APIs";
+			this.ROMBox.MouseEnter += new System.EventHandler(this.nothing2);
+			this.ROMBox.MouseLeave += new System.EventHandler(this.ROM_leave);
+			// 
+			// pictureBox1
+			// 
+			this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.pictureBox1.Location = new System.Drawing.Point(820, 52);
+			this.pictureBox1.Name = "pictureBox1";
+			this.pictureBox1.Size = new System.Drawing.Size(168, 28);
+			this.pictureBox1.TabStop = false;
+			// 
+			// pictureBox7
+			// 
+			this.pictureBox7.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			this.pictureBox7.Location = new System.Drawing.Point(12, 81);
+			this.pictureBox7.Name = "pictureBox7";
+			this.pictureBox7.Size = new System.Drawing.Size(976, 2);
+			this.pictureBox7.TabStop = false;
+			// 
+			// pinDisplayLabel
+			// 
+			this.pinDisplayLabel.Location = new System.Drawing.Point(12, 86);
+			this.pinDisplayLabel.Name = "pinDisplayLabel";
+			this.pinDisplayLabel.Size = new System.Drawing.Size(100, 16);
+			this.pinDisplayLabel.TabIndex = 8;
+			this.pinDisplayLabel.Text = "Pin display";
+			// 
+			// pinDisplayDataGridView
+			// 
+			this.pinDisplayDataGridView.AllowUserToAddRows = false;
+			this.pinDisplayDataGridView.AllowUserToDeleteRows = false;
+			this.pinDisplayDataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
+			this.pinDisplayDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.pinDisplayDataGridView.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.5F);
+			this.pinDisplayDataGridView.Location = new System.Drawing.Point(12, 104);
+			this.pinDisplayDataGridView.Name = "pinDisplayDataGridView";
+			this.pinDisplayDataGridView.Size = new System.Drawing.Size(770, 378);
+			this.pinDisplayDataGridView.TabIndex = 9;
+			this.pinDisplayDataGridView.MultiSelect = true;
+			this.pinDisplayDataGridView.ReadOnly = true;
+			this.pinDisplayDataGridView.RowHeadersVisible = false;
+			this.pinDisplayDataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
+			this.pinDisplayDataGridView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnDataGridDoubleClick);
+			this.pinDisplayDataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.onRightClick);
+			this.pinDisplayDataGridView.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseEnter);
+			this.pinDisplayDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseLeaveBox4);
+			// 
+			// label1
+			// 
+			this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.label1.Location = new System.Drawing.Point(790, 86);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(100, 16);
+			this.label1.TabIndex = 10;
+			this.label1.Text = "Modules";
+			// 
+			// ModulestreeView
+			// 
+			this.ModulestreeView.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.ModulestreeView.CheckBoxes = true;
+			this.ModulestreeView.Location = new System.Drawing.Point(790, 104);
+			this.ModulestreeView.Name = "ModulestreeView";
+			this.ModulestreeView.Size = new System.Drawing.Size(198, 378);
+			this.ModulestreeView.TabIndex = 11;
+			this.ModulestreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.onModuleChecked);
+			this.ModulestreeView.MouseEnter += new System.EventHandler(this.treview_help);
+			this.ModulestreeView.MouseHover += new System.EventHandler(this.onModuleHover);
+			// 
+			// pictureBox5
+			// 
+			this.pictureBox5.Location = new System.Drawing.Point(12, 486);
+			this.pictureBox5.Name = "pictureBox5";
+			this.pictureBox5.Size = new System.Drawing.Size(770, 2);
+			this.pictureBox5.TabStop = false;
+			// 
+			// groupBox1
+			// 
+			this.groupBox1.Location = new System.Drawing.Point(12, 494);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Size = new System.Drawing.Size(200, 262);
+			this.groupBox1.TabIndex = 12;
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Text = "Peripherals";
+			this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
+			this.groupBox1.MouseEnter += new System.EventHandler(this.default_Help);
+			// 
+			// pictureBox2
+			// 
+			this.pictureBox2.Location = new System.Drawing.Point(215, 494);
+			this.pictureBox2.Name = "pictureBox2";
+			this.pictureBox2.Size = new System.Drawing.Size(2, 262);
+			this.pictureBox2.TabStop = false;
+			this.pictureBox2.Click += new System.EventHandler(this.pictureBox2_Click);
+			// 
+			// legendLabel
+			// 
+			this.legendLabel.Location = new System.Drawing.Point(220, 494);
+			this.legendLabel.Name = "legendLabel";
+			this.legendLabel.Size = new System.Drawing.Size(100, 16);
+			this.legendLabel.TabIndex = 13;
+			this.legendLabel.Text = "Legend";
+			// 
+			// legendPanel
+			// 
+			this.legendPanel.Controls.Add(this.enabledLegendTextBox);
+			this.legendPanel.Controls.Add(this.textBox1);
+			this.legendPanel.Controls.Add(this.textBox2);
+			this.legendPanel.Controls.Add(this.textBox3);
+			this.legendPanel.Controls.Add(this.collisionLegendTextBox);
+			this.legendPanel.Controls.Add(this.searchLegendTextBox);
+			this.legendPanel.Controls.Add(this.lockedLegendTextBox);
+			this.legendPanel.Controls.Add(this.disabledLegendTextBox);
+			this.legendPanel.Controls.Add(this.textBox4);
+			this.legendPanel.Controls.Add(this.textBox5);
+			this.legendPanel.Location = new System.Drawing.Point(220, 512);
+			this.legendPanel.Name = "legendPanel";
+			this.legendPanel.Size = new System.Drawing.Size(160, 244);
+			this.legendPanel.TabIndex = 14;
+			this.legendPanel.MouseEnter += new System.EventHandler(this.default_Help);
+			// 
+			// enabledLegendTextBox
+			// 
+			this.enabledLegendTextBox.BackColor = System.Drawing.Color.LightGreen;
+			this.enabledLegendTextBox.Location = new System.Drawing.Point(3, 3);
+			this.enabledLegendTextBox.Name = "enabledLegendTextBox";
+			this.enabledLegendTextBox.Size = new System.Drawing.Size(154, 20);
+			this.enabledLegendTextBox.TabIndex = 0;
+			this.enabledLegendTextBox.ReadOnly = true;
+			this.enabledLegendTextBox.TabStop = false;
+			this.enabledLegendTextBox.Text = "Enabled";
+			this.enabledLegendTextBox.MouseEnter += new System.EventHandler(this.alternate_hover);
+			this.enabledLegendTextBox.MouseLeave += new System.EventHandler(this.alternate_leave);
+			// 
+			// textBox1
+			// 
+			this.textBox1.BackColor = System.Drawing.Color.LightBlue;
+			this.textBox1.Location = new System.Drawing.Point(3, 27);
+			this.textBox1.Name = "textBox1";
+			this.textBox1.Size = new System.Drawing.Size(154, 20);
+			this.textBox1.TabIndex = 1;
+			this.textBox1.ReadOnly = true;
+			this.textBox1.TabStop = false;
+			this.textBox1.Text = "Enabled as input";
+			this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+			this.textBox1.MouseEnter += new System.EventHandler(this.input_hover);
+			this.textBox1.MouseLeave += new System.EventHandler(this.input_leave);
+			// 
+			// textBox2
+			// 
+			this.textBox2.BackColor = System.Drawing.Color.CornflowerBlue;
+			this.textBox2.Location = new System.Drawing.Point(3, 51);
+			this.textBox2.Name = "textBox2";
+			this.textBox2.Size = new System.Drawing.Size(154, 20);
+			this.textBox2.TabIndex = 2;
+			this.textBox2.ReadOnly = true;
+			this.textBox2.TabStop = false;
+			this.textBox2.Text = "Enabled as output";
+			this.textBox2.MouseEnter += new System.EventHandler(this.output_hover);
+			this.textBox2.MouseLeave += new System.EventHandler(this.output_leave);
+			// 
+			// textBox3
+			// 
+			this.textBox3.BackColor = System.Drawing.Color.LightPink;
+			this.textBox3.Location = new System.Drawing.Point(3, 75);
+			this.textBox3.Name = "textBox3";
+			this.textBox3.Size = new System.Drawing.Size(154, 20);
+			this.textBox3.TabIndex = 3;
+			this.textBox3.ReadOnly = true;
+			this.textBox3.TabStop = false;
+			this.textBox3.Text = "Enabled as output OD";
+			this.textBox3.MouseEnter += new System.EventHandler(this.EnabledOD_hover);
+			this.textBox3.MouseLeave += new System.EventHandler(this.EnabledOD_leave);
+			// 
+			// collisionLegendTextBox
+			// 
+			this.collisionLegendTextBox.BackColor = System.Drawing.Color.Red;
+			this.collisionLegendTextBox.Location = new System.Drawing.Point(3, 99);
+			this.collisionLegendTextBox.Name = "collisionLegendTextBox";
+			this.collisionLegendTextBox.Size = new System.Drawing.Size(154, 20);
+			this.collisionLegendTextBox.TabIndex = 4;
+			this.collisionLegendTextBox.ReadOnly = true;
+			this.collisionLegendTextBox.TabStop = false;
+			this.collisionLegendTextBox.Text = "Collision";
+			this.collisionLegendTextBox.MouseEnter += new System.EventHandler(this.collision_hover);
+			this.collisionLegendTextBox.MouseLeave += new System.EventHandler(this.collision_leave);
+			this.collisionLegendTextBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.collisionLegendTextBox_MouseMove);
+			// 
+			// searchLegendTextBox
+			// 
+			this.searchLegendTextBox.BackColor = System.Drawing.Color.DarkCyan;
+			this.searchLegendTextBox.Location = new System.Drawing.Point(3, 123);
+			this.searchLegendTextBox.Name = "searchLegendTextBox";
+			this.searchLegendTextBox.Size = new System.Drawing.Size(154, 20);
+			this.searchLegendTextBox.TabIndex = 5;
+			this.searchLegendTextBox.ReadOnly = true;
+			this.searchLegendTextBox.TabStop = false;
+			this.searchLegendTextBox.Text = "Search result";
+			this.searchLegendTextBox.MouseEnter += new System.EventHandler(this.search_hover);
+			this.searchLegendTextBox.MouseLeave += new System.EventHandler(this.search_leave);
+			// 
+			// lockedLegendTextBox
+			// 
+			this.lockedLegendTextBox.BackColor = System.Drawing.Color.Aqua;
+			this.lockedLegendTextBox.Location = new System.Drawing.Point(3, 147);
+			this.lockedLegendTextBox.Name = "lockedLegendTextBox";
+			this.lockedLegendTextBox.Size = new System.Drawing.Size(154, 20);
+			this.lockedLegendTextBox.TabIndex = 6;
+			this.lockedLegendTextBox.ReadOnly = true;
+			this.lockedLegendTextBox.TabStop = false;
+			this.lockedLegendTextBox.Text = "Locked out";
+			this.lockedLegendTextBox.MouseEnter += new System.EventHandler(this.Locked_hover);
+			this.lockedLegendTextBox.MouseLeave += new System.EventHandler(this.Locked_leave);
+			// 
+			// disabledLegendTextBox
+			// 
+			this.disabledLegendTextBox.BackColor = System.Drawing.Color.Black;
+			this.disabledLegendTextBox.ForeColor = System.Drawing.Color.White;
+			this.disabledLegendTextBox.Location = new System.Drawing.Point(3, 171);
+			this.disabledLegendTextBox.Name = "disabledLegendTextBox";
+			this.disabledLegendTextBox.Size = new System.Drawing.Size(154, 20);
+			this.disabledLegendTextBox.TabIndex = 7;
+			this.disabledLegendTextBox.ReadOnly = true;
+			this.disabledLegendTextBox.TabStop = false;
+			this.disabledLegendTextBox.Text = "JTAG";
+			this.disabledLegendTextBox.MouseEnter += new System.EventHandler(this.Unavailable_hover);
+			this.disabledLegendTextBox.MouseLeave += new System.EventHandler(this.Unavailable_leave);
+			// 
+			// textBox4
+			// 
+			this.textBox4.BackColor = System.Drawing.Color.White;
+			this.textBox4.ForeColor = System.Drawing.Color.Blue;
+			this.textBox4.Location = new System.Drawing.Point(3, 195);
+			this.textBox4.Name = "textBox4";
+			this.textBox4.Size = new System.Drawing.Size(154, 20);
+			this.textBox4.TabIndex = 8;
+			this.textBox4.ReadOnly = true;
+			this.textBox4.TabStop = false;
+			this.textBox4.Text = "Fully enabled";
+			this.textBox4.TextChanged += new System.EventHandler(this.textBox4_TextChanged);
+			this.textBox4.MouseEnter += new System.EventHandler(this.fully_hover);
+			// 
+			// textBox5
+			// 
+			this.textBox5.BackColor = System.Drawing.Color.White;
+			this.textBox5.ForeColor = System.Drawing.Color.OrangeRed;
+			this.textBox5.Location = new System.Drawing.Point(3, 219);
+			this.textBox5.Name = "textBox5";
+			this.textBox5.Size = new System.Drawing.Size(154, 20);
+			this.textBox5.TabIndex = 9;
+			this.textBox5.ReadOnly = true;
+			this.textBox5.TabStop = false;
+			this.textBox5.Text = "Partially enabled";
+			this.textBox5.MouseEnter += new System.EventHandler(this.partially_hover);
+			// 
+			// pictureBox3
+			// 
+			this.pictureBox3.Location = new System.Drawing.Point(385, 494);
+			this.pictureBox3.Name = "pictureBox3";
+			this.pictureBox3.Size = new System.Drawing.Size(2, 262);
+			this.pictureBox3.TabStop = false;
+			// 
+			// label2
+			// 
+			this.label2.Location = new System.Drawing.Point(390, 494);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(100, 16);
+			this.label2.TabIndex = 15;
+			this.label2.Text = "Help";
+			// 
+			// HelpBox
+			// 
+			this.HelpBox.BackColor = System.Drawing.Color.White;
+			this.HelpBox.Location = new System.Drawing.Point(390, 512);
+			this.HelpBox.Name = "HelpBox";
+			this.HelpBox.Size = new System.Drawing.Size(360, 100);
+			this.HelpBox.TabIndex = 16;
+			this.HelpBox.Multiline = true;
+			this.HelpBox.ReadOnly = true;
+			this.HelpBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.HelpBox.Text = "Hover over tool features for help";
+			// 
+			// label4
+			// 
+			this.label4.Location = new System.Drawing.Point(390, 618);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(100, 16);
+			this.label4.TabIndex = 17;
+			this.label4.Text = "Log";
+			// 
+			// LogBox
+			// 
+			this.LogBox.BackColor = System.Drawing.Color.White;
+			this.LogBox.Location = new System.Drawing.Point(390, 636);
+			this.LogBox.Name = "LogBox";
+			this.LogBox.Size = new System.Drawing.Size(360, 90);
+			this.LogBox.TabIndex = 18;
+			this.LogBox.ReadOnly = true;
+			this.LogBox.Text = "Double-click or left-click on a peripheral function to enable it.";
+			this.LogBox.MouseEnter += new System.EventHandler(this.default_Help);
+			// 
+			// ClearLogbutton
+			// 
+			this.ClearLogbutton.Location = new System.Drawing.Point(390, 730);
+			this.ClearLogbutton.Name = "ClearLogbutton";
+			this.ClearLogbutton.Size = new System.Drawing.Size(75, 24);
+			this.ClearLogbutton.TabIndex = 19;
+			this.ClearLogbutton.Text = "Clear log";
+			this.ClearLogbutton.UseVisualStyleBackColor = true;
+			this.ClearLogbutton.Click += new System.EventHandler(this.onclearLog);
+			// 
+			// button1
+			// 
+			this.button1.Location = new System.Drawing.Point(470, 730);
+			this.button1.Name = "button1";
+			this.button1.Size = new System.Drawing.Size(75, 24);
+			this.button1.TabIndex = 20;
+			this.button1.Text = "Save log";
+			this.button1.UseVisualStyleBackColor = true;
+			this.button1.Click += new System.EventHandler(this.OnSaveLog);
+			// 
+			// pictureBox6
+			// 
+			this.pictureBox6.Location = new System.Drawing.Point(755, 494);
+			this.pictureBox6.Name = "pictureBox6";
+			this.pictureBox6.Size = new System.Drawing.Size(2, 262);
+			this.pictureBox6.TabStop = false;
+			// 
+			// pictureBox8
+			// 
+			this.pictureBox8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.pictureBox8.Location = new System.Drawing.Point(790, 494);
+			this.pictureBox8.Name = "pictureBox8";
+			this.pictureBox8.Size = new System.Drawing.Size(198, 228);
+			this.pictureBox8.TabStop = false;
+			this.pictureBox8.Click += new System.EventHandler(this.pictureBox8_Click);
+			// 
+			// clearAllButton
+			// 
+			this.clearAllButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.clearAllButton.Location = new System.Drawing.Point(832, 730);
+			this.clearAllButton.Name = "clearAllButton";
+			this.clearAllButton.Size = new System.Drawing.Size(75, 24);
+			this.clearAllButton.TabIndex = 21;
+			this.clearAllButton.Text = "Clear all";
+			this.clearAllButton.UseVisualStyleBackColor = true;
+			this.clearAllButton.Click += new System.EventHandler(this.ClearAllClick);
+			// 
+			// closeButton
+			// 
+			this.closeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.closeButton.Location = new System.Drawing.Point(913, 730);
+			this.closeButton.Name = "closeButton";
+			this.closeButton.Size = new System.Drawing.Size(75, 24);
+			this.closeButton.TabIndex = 22;
+			this.closeButton.Text = "Close";
+			this.closeButton.UseVisualStyleBackColor = true;
+			this.closeButton.Click += new System.EventHandler(this.OnExit);
+			// 
+			// pictureBox9
+			// 
+			this.pictureBox9.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			this.pictureBox9.Location = new System.Drawing.Point(12, 760);
+			this.pictureBox9.Name = "pictureBox9";
+			this.pictureBox9.Size = new System.Drawing.Size(976, 2);
+			this.pictureBox9.TabStop = false;
+			// 
+			// timer1
+			// 
+			this.timer1.Interval = 500;
+			this.timer1.Tick += new System.EventHandler(this.onTimerTimeout);
+			// 
+			// Form1
+			// 
+			this.ClientSize = new System.Drawing.Size(1000, 800);
+			this.Controls.Add(this.statusStrip);
+			this.Controls.Add(this.pictureBox9);
+			this.Controls.Add(this.closeButton);
+			this.Controls.Add(this.clearAllButton);
+			this.Controls.Add(this.pictureBox8);
+			this.Controls.Add(this.pictureBox6);
+			this.Controls.Add(this.button1);
+			this.Controls.Add(this.ClearLogbutton);
+			this.Controls.Add(this.LogBox);
+			this.Controls.Add(this.label4);
+			this.Controls.Add(this.HelpBox);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.pictureBox3);
+			this.Controls.Add(this.legendPanel);
+			this.Controls.Add(this.legendLabel);
+			this.Controls.Add(this.pictureBox2);
+			this.Controls.Add(this.groupBox1);
+			this.Controls.Add(this.pictureBox5);
+			this.Controls.Add(this.ModulestreeView);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.pinDisplayDataGridView);
+			this.Controls.Add(this.pinDisplayLabel);
+			this.Controls.Add(this.pictureBox7);
+			this.Controls.Add(this.pictureBox1);
+			this.Controls.Add(this.ROMBox);
+			this.Controls.Add(this.CollisionWarnings);
+			this.Controls.Add(this.deviceComboBox);
+			this.Controls.Add(this.deviceLineComboBox);
+			this.Controls.Add(this.deviceLabel);
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.toolStrip);
+			this.Controls.Add(this.menuStrip);
+			this.MainMenuStrip = this.menuStrip;
+			this.MinimumSize = new System.Drawing.Size(780, 840);
+			this.Name = "Form1";
+			this.Text = "C Series PinMux Utility";
+			this.MouseEnter += new System.EventHandler(this.default_Help);
+			this.Resize += new System.EventHandler(this.windows_resize);
+			this.ResizeEnd += new System.EventHandler(this.onDrag);
+			this.menuStrip.ResumeLayout(false);
+			this.menuStrip.PerformLayout();
+			this.toolStrip.ResumeLayout(false);
+			this.toolStrip.PerformLayout();
+			this.statusStrip.ResumeLayout(false);
+			this.statusStrip.PerformLayout();
+			this.contextMenuStrip.ResumeLayout(false);
+			this.GPIOMenuStrip.ResumeLayout(false);
+			this.legendPanel.ResumeLayout(false);
+			this.legendPanel.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pinDisplayDataGridView)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox9)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+
+		#endregion
+
+		private void onEnableInput(System.Object sender, System.EventArgs e)		
+		{
+			bool b = CollisionWarnings.Checked;
+			gCheckedbyUser = false;
+			DataGridViewRow currentPinRow;
+			DataGridViewColumn columnSelected;
+
+			if (pinDisplayDataGridView.SelectedCells.Count > 1)
+			{
+				globalEnableComplete = true;
+				AppendRickText(LogBox, "", cCollision);
+				foreach (DataGridViewCell currentPinCell in pinDisplayDataGridView.SelectedCells)
+				{
+					globalEnableComplete = false;
+					currentPinRow = currentPinCell.OwningRow;
+					columnSelected = currentPinCell.OwningColumn;
+					if (columnSelected.Index >= 1)
+					{
+
+						for (int i = 0; i < globalCounter; i++)
+						{
+							if (pinDisplayDataGridView[1, currentPinCell.RowIndex].Value.ToString() == portsAvailable[i])
+							{
+								GPIOFunctions[currentPinCell.RowIndex] = "GPIOInput";
+							}
+							if (pinDisplayDataGridView[1, currentPinCell.RowIndex].Style.BackColor != cCollision && pinDisplayDataGridView[1, currentPinRow.Index].Value.ToString() == portsAvailable[i])
+							{
+								portsFunctions[currentPinCell.RowIndex] = "GPIOInput";
+							}
+
+						}
+
+						SetCell(1, currentPinRow.Index, 3);
+					}
+					checkCollisions(currentPinCell, -1);
+				}
+				globalEnableComplete = true;
+			}
+			else
+			{
+				for (int i = 0; i < globalCounter; i++)
+				{
+					if (pinDisplayDataGridView[1, displayROW].Value.ToString() == portsAvailable[i])
+					{
+						GPIOFunctions[displayROW] = "GPIOInput";
+					}
+					if (pinDisplayDataGridView[1, displayROW].Style.BackColor != cCollision && pinDisplayDataGridView[1, displayROW].Value.ToString() == portsAvailable[i])
+					{
+						portsFunctions[displayROW] = "GPIOInput";
+					}
+				}
+				SetCell(1, displayROW, 3);
+
+			}
+
+			CollisionWarnings.Checked = b;
+			UpdateStatusBar();
+			gCheckedbyUser = true;
+
+
+		}
+		
 		private void onEnableOutput(System.Object sender, System.EventArgs e)		
 		{
 			bool b = CollisionWarnings.Checked;
@@ -666,7 +1617,7 @@ namespace PinSetup2
 						{
 							forPinMux(delegate(System.Windows.Forms.DataGridViewCell cell)
 							{
-								if (pinDisplayDataGridView[searchIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "TCK/SWCLK" || pinDisplayDataGridView[searchIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "TMS/SWDIO" || pinDisplayDataGridView[searchIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "TDO/SWO")
+								if (pinDisplayDataGridView[pinDisplayDataGridView.CurrentCell.ColumnIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "TCK/SWCLK" || pinDisplayDataGridView[pinDisplayDataGridView.CurrentCell.ColumnIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "TMS/SWDIO" || pinDisplayDataGridView[pinDisplayDataGridView.CurrentCell.ColumnIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "TDO/SWO")
 								{
 									return;
 								}
@@ -675,7 +1626,7 @@ namespace PinSetup2
 									currentPort = pinDisplayDataGridView[1, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString();
 									for (int t = 0; t < pinCounterOld; t++)
 									{
-										if (searchPeripheralFunctions[searchIndex] == deviceFunction[t] && pinDisplayDataGridView[0, pinDisplayDataGridView.CurrentCell.RowIndex].Style.BackColor == cDisabled)
+										if (searchPeripheralFunctions[searchIndex] == deviceFunction[t] && pinDisplayDataGridView[0, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "Disabled")
 										{
 											peripheralFound = true;
 											pinDisplayDataGridView.CurrentCell = cell;
@@ -741,6 +1692,69 @@ namespace PinSetup2
 
 		public void onPinCounterChanged(int i, System.Windows.Forms.TreeViewEventArgs e)
 		{
+		}
+
+		private void OnUnSelectPin(object sender, EventArgs e)
+		{
+			globalUser = "user";
+			gCheckedbyUser = false;
+			bool boo = CollisionWarnings.Checked;
+			if (pinDisplayDataGridView.SelectedCells.Count > 1)
+			{
+				foreach (DataGridViewCell o in pinDisplayDataGridView.SelectedCells)
+					SetCell(o.ColumnIndex, o.RowIndex, 0);
+			}
+			else
+				SetCell(displayCOL, displayROW, 0);
+			CollisionWarnings.Checked = boo;
+			try
+			{
+				CollisionDialog.collisionCheckBox.Checked = false;
+			}
+			catch (Exception)
+			{ }
+			CheckPeripherals();
+			UpdateStatusBar();
+			gCheckedbyUser = true;
+		}
+
+		// Locks an enabled row: its other function cells turn cLocked, and SetCell refuses to edit
+		// the row until the same command unlocks it.
+		private void OnLockPin(object sender, EventArgs e)
+		{
+			string state = pinDisplayDataGridView[0, displayROW].Value.ToString();
+			if (state != "Enabled" && state != "Lock")
+				return;
+			pinDisplayDataGridView[0, displayROW].Value = (state == "Enabled") ? "Lock" : "Enabled";
+			for (int i = 3; i <= numMux; i++)
+			{
+				if (pinDisplayDataGridView[i, displayROW].Style.BackColor == (state == "Enabled" ? cBackDefault : cLocked))
+					pinDisplayDataGridView[i, displayROW].Style.BackColor = (state == "Enabled") ? cLocked : cBackDefault;
+			}
+			if (state == "Enabled")
+			{
+				AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Port " + pinDisplayDataGridView[1, displayROW].Value.ToString() + " locked by user ", cCollision);
+				globalStatusLine++;
+				LogBox.ScrollToCaret();
+			}
+		}
+
+		private void OnDeviceLineChanged(object sender, EventArgs e)
+		{
+			LoadDeviceLine();
+		}
+
+		private void OnDeviceChanged(object sender, EventArgs e)
+		{
+			ModulestreeView.Nodes.Clear();
+			populatePeripheralList();
+			LoadDevice();
+		}
+
+		// Any change of a cell's colours is a change of the pin setup.
+		private void dataGridView1_CellStyleContentChanged(object sender, DataGridViewCellStyleContentChangedEventArgs e)
+		{
+			saved = false;
 		}
 
 		//Commands to display properly when Screen is maximized.
