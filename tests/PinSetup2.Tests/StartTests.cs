@@ -1,0 +1,26 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PinSetup2.Tests
+{
+    public class StartTests : Harness
+    {
+        [Fact]
+        public void StartLoadsTheSampleDevicePinsAndModules()
+        {
+            Run(() =>
+            {
+                Start();
+                Assert.Equal(43, grid.Rows.Count);
+                Assert.Equal("PA0", grid[1, 0].Value);
+                Assert.Equal("U0RX", Cell("PA0", "U0RX").Value);
+                Assert.Equal(Color.Black, Cell("PC0", "TCK/SWCLK").Style.BackColor);
+                TreeView modules = Field<TreeView>("ModulestreeView");
+                Assert.Equal("UART", modules.Nodes[0].Text);
+                Assert.Equal("UART0", modules.Nodes[0].Nodes[0].Text);
+                Assert.Equal("Number of Pins: 43", Field<ToolStripStatusLabel>("numberToolStripStatusLabel").Text);
+            });
+        }
+    }
+}
