@@ -506,6 +506,7 @@ namespace PinSetup2
 			this.pinDisplayDataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.onRightClick);
 			this.pinDisplayDataGridView.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseEnter);
 			this.pinDisplayDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseLeaveBox4);
+			this.pinDisplayDataGridView.CellStyleChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellStyleContentChanged);
 			// 
 			// label1
 			// 
@@ -1751,8 +1752,9 @@ namespace PinSetup2
 			LoadDevice();
 		}
 
-		// Any change of a cell's colours is a change of the pin setup.
-		private void dataGridView1_CellStyleContentChanged(object sender, DataGridViewCellStyleContentChangedEventArgs e)
+		// Any change of a cell's colours is a change of the pin setup. Windows raises
+		// CellStyleContentChanged for it (attached as updater); Mono raises CellStyleChanged instead.
+		private void dataGridView1_CellStyleContentChanged(object sender, EventArgs e)
 		{
 			saved = false;
 		}

@@ -137,9 +137,14 @@ namespace PinSetup2.Tests
             Raise(grid, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(cell.ColumnIndex, cell.RowIndex, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
         }
 
+        /// <summary>A click on a menu item, tool strip button or button.</summary>
         protected void Click(string item)
         {
-            Field<ToolStripItem>(item).PerformClick();
+            object o = Field<object>(item);
+            if (o is ToolStripItem)
+                ((ToolStripItem)o).PerformClick();
+            else
+                ((Button)o).PerformClick();
         }
 
         /// <summary>A copy of Application.OpenForms, so forms can be disposed while it is walked.</summary>
