@@ -125,15 +125,20 @@ namespace PinSetup2.Tests
             throw new ArgumentException(port + " " + function);
         }
 
-        /// <summary>A double click on the cell, through the grid's CellDoubleClick event.</summary>
+        /// <summary>A double click on the cell: a press, then the grid's CellDoubleClick event.</summary>
         protected void DoubleClick(DataGridViewCell cell)
         {
+            Press(cell);
             Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex));
         }
 
-        /// <summary>A mouse press on the cell, through the grid's CellMouseDown event (left button, so no menu opens).</summary>
+        /// <summary>
+        /// A left mouse press on the cell: it becomes the current cell, and the grid's
+        /// CellMouseDown event runs (the left button opens no menu).
+        /// </summary>
         protected void Press(DataGridViewCell cell)
         {
+            grid.CurrentCell = cell;
             Raise(grid, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(cell.ColumnIndex, cell.RowIndex, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
         }
 
