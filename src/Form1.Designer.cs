@@ -465,7 +465,6 @@ namespace PinSetup2
 			// 
 			// pictureBox1
 			// 
-			this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.pictureBox1.Location = new System.Drawing.Point(820, 52);
 			this.pictureBox1.Name = "pictureBox1";
 			this.pictureBox1.Size = new System.Drawing.Size(168, 28);
@@ -506,7 +505,7 @@ namespace PinSetup2
 			this.pinDisplayDataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.onRightClick);
 			this.pinDisplayDataGridView.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseEnter);
 			this.pinDisplayDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseLeaveBox4);
-			this.pinDisplayDataGridView.CellStyleChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellStyleContentChanged);
+			this.pinDisplayDataGridView.CellStyleChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.onCellStyleChanged);
 			// 
 			// label1
 			// 
@@ -790,7 +789,6 @@ namespace PinSetup2
 			// 
 			// pictureBox8
 			// 
-			this.pictureBox8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.pictureBox8.Location = new System.Drawing.Point(790, 494);
 			this.pictureBox8.Name = "pictureBox8";
 			this.pictureBox8.Size = new System.Drawing.Size(198, 228);
@@ -868,7 +866,7 @@ namespace PinSetup2
 			this.Controls.Add(this.toolStrip);
 			this.Controls.Add(this.menuStrip);
 			this.MainMenuStrip = this.menuStrip;
-			this.MinimumSize = new System.Drawing.Size(780, 840);
+			this.MinimumSize = new System.Drawing.Size(840, 840);
 			this.Name = "Form1";
 			this.Text = "C Series PinMux Utility";
 			this.MouseEnter += new System.EventHandler(this.default_Help);
@@ -1752,11 +1750,18 @@ namespace PinSetup2
 			LoadDevice();
 		}
 
-		// Any change of a cell's colours is a change of the pin setup. Windows raises
-		// CellStyleContentChanged for it (attached as updater); Mono raises CellStyleChanged instead.
-		private void dataGridView1_CellStyleContentChanged(object sender, EventArgs e)
+		// Any change of a cell's colours is a change of the pin setup.
+		private void dataGridView1_CellStyleContentChanged(object sender, DataGridViewCellStyleContentChangedEventArgs e)
 		{
 			saved = false;
+		}
+
+		// Mono raises CellStyleChanged where Windows raises CellStyleContentChanged, and repaints
+		// the cell only when told.
+		private void onCellStyleChanged(object sender, DataGridViewCellEventArgs e)
+		{
+			dataGridView1_CellStyleContentChanged(sender, null);
+			pinDisplayDataGridView.InvalidateCell(e.ColumnIndex, e.RowIndex);
 		}
 
 		//Commands to display properly when Screen is maximized.

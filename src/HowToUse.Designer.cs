@@ -28,18 +28,16 @@ namespace PinSetup2
         /// </summary>
         private void InitializeComponent()
         {
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.usageLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // textBox1
+            // usageLabel
             // 
-            this.textBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.textBox1.TabIndex = 0;
-            this.textBox1.Text = "Choose a device line and a device at the top of the window.\r\n\r\n" +
+            this.usageLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.usageLabel.Name = "usageLabel";
+            this.usageLabel.Padding = new System.Windows.Forms.Padding(8);
+            this.usageLabel.TabIndex = 0;
+            this.usageLabel.Text = "Choose a device line and a device at the top of the window.\r\n\r\n" +
                 "Enabling a function: double-click its cell in the pin display, or right-click it and choose Select pin. Double-click an enabled cell, or right-click it and choose Unselect pin, to disable it.\r\n\r\n" +
                 "Enabling a GPIO: double-click the port (Ex: PA0) or the pin number, or right-click it, and choose input, output or output open drain.\r\n\r\n" +
                 "Collisions: a function enabled on a pin that already carries another one collides with it. With the collision solver the tool tries to move one of the two functions to another pin that carries it; a collision it cannot solve is shown in red, and no code is generated for it.\r\n\r\n" +
@@ -51,8 +49,8 @@ namespace PinSetup2
             // 
             // HowToUse
             // 
-            this.ClientSize = new System.Drawing.Size(480, 420);
-            this.Controls.Add(this.textBox1);
+            this.ClientSize = new System.Drawing.Size(520, 440);
+            this.Controls.Add(this.usageLabel);
             this.Name = "HowToUse";
             this.Text = "How to use";
             this.ResumeLayout(false);
@@ -62,6 +60,6 @@ namespace PinSetup2
 
         #endregion
 
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.Label usageLabel;
     }
 }

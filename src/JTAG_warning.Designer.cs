@@ -13,6 +13,10 @@ namespace PinSetup2
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // Form1 disposes this dialog from its button handlers while it is shown modally; closing
+            // it first ends ShowDialog cleanly (under Mono the main window stays disabled otherwise).
+            if (disposing && Modal)
+                Close();
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -40,6 +44,7 @@ namespace PinSetup2
             this.textBox1.Name = "textBox1";
             this.textBox1.ReadOnly = true;
             this.textBox1.Size = new System.Drawing.Size(360, 100);
+            this.textBox1.TabStop = false;
             this.textBox1.TabIndex = 0;
             // 
             // JTAGYesButton

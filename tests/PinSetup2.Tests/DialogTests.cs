@@ -58,7 +58,7 @@ namespace PinSetup2.Tests
         }
 
         [Fact]
-        public void JtagWarningNoLeavesThePinToJtag()
+        public void JtagWarningNoLeavesThePinToJtagAndEndsTheDialog()
         {
             Run(() =>
             {
@@ -69,6 +69,7 @@ namespace PinSetup2.Tests
                 Assert.StartsWith("WARNING: T4CCP0 is shared with TCK/SWCLK", warning);
                 Assert.Equal("Disabled", grid[0, Row("PC0")].Value);
                 Assert.Equal(Color.White, Cell("PC0", "T4CCP0").Style.BackColor);
+                Assert.True(form.Enabled);
             });
         }
 
@@ -86,7 +87,7 @@ namespace PinSetup2.Tests
                 Assert.Null(Field<AboutBox1>("aboutBoxDlg"));
 
                 Click("howToUseToolStripMenuItem");
-                Assert.Contains("Collisions", Field<HowToUse>("HowToUseDlg").Controls["textBox1"].Text);
+                Assert.Contains("Collisions", Field<HowToUse>("HowToUseDlg").Controls["usageLabel"].Text);
             });
         }
     }
