@@ -7,7 +7,7 @@ namespace PinSetup2.Tests
     public class StartTests : Harness
     {
         [Fact]
-        public void StartLoadsTheSampleDevicePinsAndModules()
+        public void StartLoadsTheSampleDevice()
         {
             Run(() =>
             {
@@ -20,6 +20,12 @@ namespace PinSetup2.Tests
                 Assert.Equal("UART", modules.Nodes[0].Text);
                 Assert.Equal("UART0", modules.Nodes[0].Nodes[0].Text);
                 Assert.Equal("Number of Pins: 43", Field<ToolStripStatusLabel>("numberToolStripStatusLabel").Text);
+
+                DataGridViewCell u1rx = Cell("PB0", "U1RX");
+                Raise(grid, "OnCellMouseEnter", new DataGridViewCellEventArgs(u1rx.ColumnIndex, u1rx.RowIndex));
+                string help = Field<TextBox>("HelpBox").Text;
+                Assert.Contains("Peripheral Name: UART", help);
+                Assert.Contains("Also Available: PC4", help);
             });
         }
     }
