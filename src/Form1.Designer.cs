@@ -1721,16 +1721,17 @@ namespace PinSetup2
 		// the row until the same command unlocks it.
 		private void OnLockPin(object sender, EventArgs e)
 		{
-			string state = pinDisplayDataGridView[0, displayROW].Value.ToString();
-			if (state != "Enabled" && state != "Lock")
+			bool locking = pinDisplayDataGridView[0, displayROW].Value.ToString() == "Enabled";
+			if (!locking && pinDisplayDataGridView[0, displayROW].Value.ToString() != "Lock")
 				return;
-			pinDisplayDataGridView[0, displayROW].Value = (state == "Enabled") ? "Lock" : "Enabled";
+			Color from = locking ? cBackDefault : cLocked, to = locking ? cLocked : cBackDefault;
+			pinDisplayDataGridView[0, displayROW].Value = locking ? "Lock" : "Enabled";
 			for (int i = 3; i <= numMux; i++)
 			{
-				if (pinDisplayDataGridView[i, displayROW].Style.BackColor == (state == "Enabled" ? cBackDefault : cLocked))
-					pinDisplayDataGridView[i, displayROW].Style.BackColor = (state == "Enabled") ? cLocked : cBackDefault;
+				if (pinDisplayDataGridView[i, displayROW].Style.BackColor == from)
+					pinDisplayDataGridView[i, displayROW].Style.BackColor = to;
 			}
-			if (state == "Enabled")
+			if (locking)
 			{
 				AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Port " + pinDisplayDataGridView[1, displayROW].Value.ToString() + " locked by user ", cCollision);
 				globalStatusLine++;
