@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -41,7 +42,7 @@ namespace PinSetup2.Tests
                 catch (Exception e) { error = ExceptionDispatchInfo.Capture(e is TargetInvocationException ? e.InnerException : e); }
                 finally
                 {
-                    foreach (Form f in new FormCollectionCopy())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                         f.Dispose();
                     done.Set();
                 }
@@ -150,16 +151,6 @@ namespace PinSetup2.Tests
                 ((ToolStripItem)o).PerformClick();
             else
                 ((Button)o).PerformClick();
-        }
-
-        /// <summary>A copy of Application.OpenForms, so forms can be disposed while it is walked.</summary>
-        class FormCollectionCopy : System.Collections.Generic.List<Form>
-        {
-            public FormCollectionCopy()
-            {
-                foreach (Form f in Application.OpenForms)
-                    Add(f);
-            }
         }
     }
 }
