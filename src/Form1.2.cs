@@ -209,14 +209,14 @@ namespace PinSetup2
                         // The file is rewritten after every line with the list built so far, so
                         // after the loop it holds the last run of the family's devices.
                         FileInfo t = new FileInfo(Path.Combine(newPath2, "devices.txt"));
-                        using (Stream fs = t.OpenWrite())
+                        using (Stream fs = t.Create())
                         using (StreamWriter writer = new StreamWriter(fs))
                         {
                             writer.Write(existingList);
                         }
 
                         FileInfo l = new FileInfo(Path.Combine(rootPath, "devicelines.txt"));
-                        using (Stream ks = l.OpenWrite())
+                        using (Stream ks = l.Create())
                         using (StreamWriter writer = new StreamWriter(ks))
                         {
                             writer.Write(existingFamilies);
@@ -278,7 +278,7 @@ namespace PinSetup2
             // the list is selected instead.
             try
             {
-                deviceLineComboBox.SelectedItem = welcomeScreen.StellarisSeries;
+                deviceLineComboBox.SelectedItem = deviceLineComboBox.Items[deviceLineComboBox.Items.IndexOf(welcomeScreen.StellarisSeries)];
             }
             catch
             {
@@ -547,7 +547,7 @@ namespace PinSetup2
 
                         if (isAnalog == true)
                         {
-                            pinDisplayDataGridView.Columns[numPins - 1].Visible = false;
+                            pinDisplayDataGridView.Rows[numPins - 1].Visible = false;
                         }
 
                     }

@@ -609,10 +609,9 @@ namespace PinSetup2 {
                     JTAG_WarningDlg.ShowDialog();
 
                   }
-                } else {
+                } else if (pinDisplayDataGridView[0, j].Value.ToString() == "EnabledAsGPIO") {
                   // During file load the row just pushed is popped at once, so loading never
-                  // leaves pending JTAG rows. On the collision path nothing was pushed, so the pop
-                  // removes an earlier entry or drives the index below zero.
+                  // leaves pending JTAG rows. The collision path pushed nothing and pops nothing.
                   JTAG_GPIOs[--JTAGEnabledIndex] = 0;
                 }
               }
@@ -672,7 +671,7 @@ namespace PinSetup2 {
                     JTAG_WarningDlg.ShowDialog();
 
                   }
-                } else {
+                } else if (pinDisplayDataGridView[0, j].Value.ToString() == "EnabledAsGPIO") {
                   JTAG_GPIOs[--JTAGEnabledIndex] = 0;
                 }
               }
@@ -731,7 +730,7 @@ namespace PinSetup2 {
                     JTAG_WarningDlg.ShowDialog();
 
                   }
-                } else {
+                } else if (pinDisplayDataGridView[0, j].Value.ToString() == "EnabledAsGPIO") {
                   JTAG_GPIOs[--JTAGEnabledIndex] = 0;
                 }
               }

@@ -30,16 +30,18 @@ namespace PinSetup2
 
         /// <summary>
         /// Brings each peripheral's tick in line with the grid without setting any pins: a
-        /// peripheral is ticked when every pin that GetPins() gives is enabled. While a tick
-        /// changes, the check box runs its extraHandler, which only tracks the state, in place of
-        /// its mainHandler. The option boxes of a ticked combination follow their own pins.
+        /// peripheral is ticked when every pin that GetPins() gives is enabled; one that gives no
+        /// pins (a combination without fixed pins) keeps its tick. While a tick changes, the check
+        /// box runs its extraHandler, which only tracks the state, in place of its mainHandler.
+        /// The option boxes of a ticked combination follow their own pins.
         /// </summary>
         private void CheckPeripherals()
         {
             foreach (Peripheral p in peripherals)
             {
                 CheckBox box = (CheckBox)p.thisControl;
-                if (box.Checked != PinsEnabled(p.GetPins()))
+                string[] pins = p.GetPins();
+                if (pins.Length > 0 && box.Checked != PinsEnabled(pins))
                 {
                     box.CheckedChanged -= p.mainHandler;
                     box.CheckedChanged += p.extraHandler;
@@ -178,9 +180,12 @@ namespace PinSetup2
                                 {
                                     // Only a row whose column 0 reads "Disabled", or a cell
                                     // already enabled on the top-level call, is set here and ends
-                                    // the search. On recursive calls an enabled cell does not
-                                    // count, so the search goes on to an unused spot.
-                                    if (pinDisplayDataGridView[0, pin].Value.ToString() == "Disabled" ||
+                                    // the search. On the top-level call a free row counts only
+                                    // while the function is enabled nowhere, so an enabled cell
+                                    // later in the grid is found instead of a second placement. On
+                                    // recursive calls an enabled cell does not count, so the
+                                    // search goes on to an unused spot.
+                                    if ((pinDisplayDataGridView[0, pin].Value.ToString() == "Disabled" && (depth > 0 || !PinsEnabled(new[] { PinName }))) ||
                                        (pinDisplayDataGridView[k, pin].Style.BackColor == cEnabled && depth == 0))
                                     {
                                         SetCell(k, pin, checkState);

@@ -291,9 +291,8 @@ namespace PinSetup2
 
                         for (int i = 0; i < globalCounter; i++)
                         {
-                            // COMPARATOR is shortened to COMP here. Later checks compare against
-                            // "COMP", so from here on the clock-enable test for "COMPARATOR" no
-                            // longer excludes these pins.
+                            // COMPARATOR is shortened to COMP here, so from here on the
+                            // clock-enable test for "COMPARATOR" no longer excludes these pins.
                             if (portsPeripheral[i] != null && portsPeripheral[i].ToUpper() == "COMPARATOR")
                                 portsPeripheral[i] = "COMP";
                         }
@@ -519,12 +518,12 @@ namespace PinSetup2
                                     }
                                     changedLocked = false;
 
-                                    // GPIOPinConfigure is written for comparator pins only when
-                                    // the function is an output (C followed by a digit and O). It
-                                    // is never written for ADC, PECI analog or USB analog pins,
-                                    // because these are not multiplexed through the pin-configure
-                                    // table.
-                                    if (portsPeripheral[i].ToUpper() != "COMP" || Regex.IsMatch(portsFunctions[i], "^C[0-9]O", RegexOptions.IgnoreCase))
+                                    // GPIOPinConfigure is written for comparator pins (renamed
+                                    // Comparator above) only when the function is an output (C
+                                    // followed by a digit and O). It is never written for ADC,
+                                    // PECI analog or USB analog pins, because these are not
+                                    // multiplexed through the pin-configure table.
+                                    if (portsPeripheral[i].ToUpper() != "COMPARATOR" || Regex.IsMatch(portsFunctions[i], "^C[0-9]O", RegexOptions.IgnoreCase))
                                     {
                                         if (!Regex.IsMatch(portsPeripheral[i], "ADC|PECIAnalog|USBAnalog"))
                                         {

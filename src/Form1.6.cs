@@ -181,12 +181,12 @@ namespace PinSetup2
         private void OnJTAGNo(object sender, EventArgs e)
         {
             //.. procedures to disabled the pin the user clicked
+            // The row's state is read before it is overwritten, so a GPIO row takes the first branch.
+            bool asGPIO = pinDisplayDataGridView[0, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "EnabledAsGPIO";
             pinDisplayDataGridView[0, pinDisplayDataGridView.CurrentCell.RowIndex].Value = "Disabled";
             UpdateStatusBar();
             pinDisplayDataGridView.Visible = true;
-            // Column 0 was set to "Disabled" just above, so this test sees that value and the else
-            // branch is the one that runs.
-            if (pinDisplayDataGridView[0, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() == "EnabledAsGPIO")
+            if (asGPIO)
             {
                 for (int i = 0; i < 8; i++)
                 {
@@ -295,13 +295,12 @@ namespace PinSetup2
 
 
 
-            // Substring(1) drops the dot. An extensionless name gives an empty string, which makes
-            // Substring(1) throw.
-            if (Path.GetExtension(savePinFileDialog.FileName).Substring(1) == "txt")
+            // A name without an extension has an empty extension and is saved as a .pin file.
+            if (Path.GetExtension(savePinFileDialog.FileName) == ".txt")
             {
                 pinStreamWriter.Write(LogBox.Text);
             }else
-            if (Path.GetExtension(savePinFileDialog.FileName).Substring(1) == "csv")
+            if (Path.GetExtension(savePinFileDialog.FileName) == ".csv")
             {
                 // The CSV rows put the pin before the port, which is the reverse of the .pin
                 // layout, so the two formats are not interchangeable.
@@ -517,9 +516,7 @@ namespace PinSetup2
             {
                 string[] checker = new string[] { "0", "0", "0" };
                 string[] checker2 = new string[] { "0", "0", "0" };
-                // The version "a.b.c" is compared as the concatenated digits, so 1.2.3 becomes
-                // 123. Parts of different lengths can misorder, for example 1.10.0 becomes 1100
-                // against 2.0.0, which becomes 200.
+                // The version "a.b.c" is compared part by part, so 1.10.0 is newer than 1.9.0.
                 checker = VersionNumber.Split(new[] { '.' });
                 string str1 = (checker[0] + checker[1] + checker[2]);
                 string str2 = null;
@@ -540,7 +537,7 @@ namespace PinSetup2
                     {
                         checker2 = processingLine[2].Split(new[] { '.' });
                         str2 = (checker2[0] + checker2[1] + checker2[2]);
-                        if (Convert.ToInt32(str2) > Convert.ToInt32(str1))
+                        if (new Version(processingLine[2]) > new Version(VersionNumber))
                         {
                             AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "WARNING: This file was created with a newer version of the Zalsatec C Series PinMux Utility and may not load correcltly", cCollision);
                             LogBox.ScrollToCaret();
@@ -725,6 +722,8 @@ namespace PinSetup2
                 globalUser = "user";
                 pinFileStream.Close();
                 pinFileStream2.Close();
+                // A read-only file gets its attribute back once both passes are read.
+                File.SetAttributes(openPinFileDialog.FileName, pinAttributes);
                 CheckPeripherals();
                 loadingFile = false;
                 saved = true;

@@ -212,20 +212,21 @@ namespace PinSetup2
                                                 {
                                                     ModulestreeView.Nodes[j].Nodes[k].ForeColor = cFullyEnabled;
                                                     oldCheckedbyUser = gCheckedbyUser;
-                                                    // The flag is set and restored with no Checked
-                                                    // change between, so this pair has no net effect.
                                                     gCheckedbyUser = false;
+                                                    ModulestreeView.Nodes[j].Nodes[k].Checked = true;
                                                     gCheckedbyUser = oldCheckedbyUser;
                                                     ModulestreeView.Nodes[j].Expand();
                                                 }
                                                 // Skips the generic fully-used handling below, which
                                                 // would otherwise tick and recolour the node a
-                                                // second time.
-                                                continue;
+                                                // second time. With neither flag set, the generic
+                                                // handling marks ADC0.
+                                                if (ADC0Enabled || ADC1Enabled)
+                                                    continue;
                                             }
                                         }
                                         // Reached for ADC0 only when globalUser is neither "user"
-                                        // nor "solver".
+                                        // nor "solver", or when neither ADC flag is set.
                                         if (peripheralChecked == "ADC0")
                                         {
                                             ADC0Enabled = true;
@@ -317,8 +318,9 @@ namespace PinSetup2
                                             }
                                         }
                                         // While ADC1 is marked enabled only the k + 1 node is
-                                        // reset, and the matched node keeps its colour and tick.
-                                        if (ADC1Enabled)
+                                        // reset for ADC0, and the ADC0 node keeps its colour and
+                                        // tick.
+                                        if (ADC1Enabled && module.ToUpper() == "ADC0")
                                         {
                                             try
                                             {
@@ -575,13 +577,13 @@ namespace PinSetup2
 
         /// <summary>
         /// Like the iterateAll form, but makes each visited cell the grid's current cell before
-        /// del reads it. Cells of hidden columns cannot be current and are not visited.
+        /// del reads it. Cells of hidden columns and rows cannot be current and are not visited.
         /// </summary>
         private void forPinMux(iterateCell del, int first, int last)
         {
             forPinMux((i, j) =>
             {
-                if (pinDisplayDataGridView.Columns[i].Visible)
+                if (pinDisplayDataGridView.Columns[i].Visible && pinDisplayDataGridView.Rows[j].Visible)
                 {
                     pinDisplayDataGridView.CurrentCell = pinDisplayDataGridView[i, j];
                     del(pinDisplayDataGridView[i, j]);

@@ -1095,7 +1095,7 @@ namespace PinSetup2
 			displayROW = e.RowIndex;
 			if (e.Button == MouseButtons.Right)
 			{
-				if (displayROW > -1)
+				if (displayROW > -1 && displayCOL > -1)
 				{
 					if (pinDisplayDataGridView[displayCOL, displayROW].Style.BackColor == cDisabled)
 					{

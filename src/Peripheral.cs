@@ -209,7 +209,7 @@ namespace PinSetup2 {
                 case "variable":
                     type = PeripheralType.VARIABLE;
                     name = null;
-                    pins = null;
+                    pins = new List<string>();
                     options = null;
                     mainHandler = new EventHandler(HandleVariable);
                     extraHandler = new EventHandler(EnableVariable);
@@ -270,7 +270,7 @@ namespace PinSetup2 {
                     PartialPeripheral partp;
                     lines = sr.ReadLine().Split(',');
                     name = lines[0];
-                    pins = null;
+                    pins = new List<string>();
                     options = new List<PartialPeripheral>();
                     subControls = new List<Control>();
                     // The header line is "name,count". Each of the count option lines is
@@ -338,7 +338,6 @@ namespace PinSetup2 {
         /// </summary>
         public string[] GetPins(int x = -1) {
             List<string> temp = new List<string>();
-            // Throws for blocks that have no fixed pins, because pins then stays null.
             temp.AddRange(pins);
             if (type == PeripheralType.VARIABLE) {
                 // x equal to the count matches neither branch, so only the fixed pins are

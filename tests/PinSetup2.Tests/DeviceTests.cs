@@ -23,6 +23,12 @@ namespace PinSetup2.Tests
                 Assert.Equal("ZC129XNCZAD", Field<ComboBox>("deviceComboBox").SelectedItem);
                 Assert.Equal(6, grid.Rows.Count);
                 Assert.Equal("I2C9SCL", Cell("PA0", "I2C9SCL").Value);
+
+                // A mux line with every field empty hides its row, not a column.
+                Field<ComboBox>("deviceLineComboBox").SelectedItem = "zc123x";
+                PickTestDevice();
+                Assert.True(grid.Columns[2].Visible);
+                Assert.False(grid.Rows[Row("")].Visible);
             });
         }
 

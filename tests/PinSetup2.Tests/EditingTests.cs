@@ -94,6 +94,8 @@ namespace PinSetup2.Tests
                 Start();
                 DoubleClick(Cell("PA0", "U0RX"));
                 DoubleClick(Cell("PA1", "U0TX"));
+                DoubleClick(Cell("PC7", "C0-"));
+                DoubleClick(Cell("PF1", "C1O"));
                 string c = Path.Combine(Path.GetTempPath(), "pinsetup2-pins.c");
                 form.saveHeaderFileDialog.FileName = c;
                 Raise(form.saveHeaderFileDialog, "OnFileOk", new CancelEventArgs());
@@ -104,6 +106,10 @@ namespace PinSetup2.Tests
                 Assert.Contains("SysCtlPeripheralEnable(SYSCTL_PERIPH_GPIOA);", source);
                 Assert.Contains("GPIOPinConfigure(GPIO_PA0_U0RX);", source);
                 Assert.Contains("GPIOPinTypeUART(GPIO_PORTA_BASE, GPIO_PIN_1);", source);
+                // A comparator input is not muxed: it gets its pin type only.
+                Assert.Contains("GPIOPinConfigure(GPIO_PF1_C1O);", source);
+                Assert.DoesNotContain("GPIO_PC7_C0-", source);
+                Assert.Contains("GPIOPinTypeComparator(GPIO_PORTC_BASE, GPIO_PIN_7);", source);
                 string header = File.ReadAllText(Path.ChangeExtension(c, "h"));
                 Assert.Contains("extern void PortFunctionInit(void);", header);
             });
@@ -166,6 +172,12 @@ namespace PinSetup2.Tests
                 save.FileName = txt;
                 Raise(save, "OnFileOk", new CancelEventArgs());
                 Assert.Equal(Log, File.ReadAllText(txt));
+
+                // A name without an extension is saved as a .pin file.
+                string plain = Path.Combine(Path.GetTempPath(), "pinsetup2-plain");
+                save.FileName = plain;
+                Raise(save, "OnFileOk", new CancelEventArgs());
+                Assert.StartsWith("#File generated", File.ReadAllText(plain));
             });
         }
     }

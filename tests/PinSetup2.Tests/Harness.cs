@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -60,6 +61,22 @@ namespace PinSetup2.Tests
             form.Show();
             Application.DoEvents();
             grid = Field<DataGridView>("pinDisplayDataGridView");
+        }
+
+        /// <summary>
+        /// Writes device ZC123TEST of line zc123x (a blank mux line, UART0, one analog input, and
+        /// peripherals without fixed pins), adds it to the device box and picks it there.
+        /// </summary>
+        protected void PickTestDevice()
+        {
+            string dir = Path.Combine(Application.StartupPath, "devices", "zc123x", "zc123test");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "mux.csv"), "PA0,17,,U0RX\nPA1,18,,U0TX\n,,,\nPE3,6,AIN0,\n");
+            File.WriteAllText(Path.Combine(dir, "functions.csv"), "PA0,17,U0RX,UART,0\nPA1,18,U0TX,UART,0\nPE3,6,AIN0,ADC,0\nPE3,6,AIN0,ADC,1\n");
+            File.WriteAllText(Path.Combine(dir, "peripherals.txt"), "variable\nRX,1\nU0RX\nTX,1\nU0TX\ncombination\nAIN,1\nAIN0 on,1,1\nAIN0\n");
+            ComboBox devices = Field<ComboBox>("deviceComboBox");
+            devices.Items.Add("ZC123TEST");
+            devices.SelectedItem = "ZC123TEST";
         }
 
         /// <summary>Acts on the next visible form of type T, from inside its modal loop.</summary>

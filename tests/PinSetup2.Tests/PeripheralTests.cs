@@ -76,6 +76,42 @@ namespace PinSetup2.Tests
         }
 
         [Fact]
+        public void TickingAPeripheralKeepsAFunctionWhereItIsEnabled()
+        {
+            Run(() =>
+            {
+                Start();
+                DoubleClick(Cell("PF2", "M0FAULT0"));
+                Box("").Checked = true;
+                Assert.Equal(Color.LightGreen, Cell("PF2", "M0FAULT0").Style.BackColor);
+                Assert.Equal(Color.White, Cell("PD2", "M0FAULT0").Style.BackColor);
+                Assert.DoesNotContain("Peripheral is already enabled", Log);
+            });
+        }
+
+        [Fact]
+        public void PeripheralsWithoutFixedPinsSetTheirOptions()
+        {
+            Run(() =>
+            {
+                Start();
+                PickTestDevice();
+                CheckBox variable = Box("");
+                variable.Checked = true;
+                Assert.Equal(Color.LightGreen, Cell("PA0", "U0RX").Style.BackColor);
+                Box("AIN").Checked = true;
+                Assert.Equal(Color.LightGreen, Cell("PE3", "AIN0").Style.BackColor);
+                Assert.True(Box("AIN").Checked);
+                Assert.True(variable.Checked);
+
+                variable.Checked = false;
+                Box("AIN").Checked = false;
+                Assert.Equal(Color.White, Cell("PA0", "U0RX").Style.BackColor);
+                Assert.Equal(Color.White, Cell("PE3", "AIN0").Style.BackColor);
+            });
+        }
+
+        [Fact]
         public void CombinationEnablesItsTickedOptions()
         {
             Run(() =>

@@ -75,6 +75,27 @@ namespace PinSetup2.Tests
         }
 
         [Fact]
+        public void ModuleNodesFollowTheGridWhateverTheAdcFlags()
+        {
+            Run(() =>
+            {
+                Start();
+                PickTestDevice();
+                Module("ADC0").Checked = true;
+                Module("ADC0").Checked = false;
+                DoubleClick(Cell("PE3", "AIN0"));
+                Assert.True(Module("ADC0").Checked);
+                Assert.Equal(Color.Blue, Module("ADC0").ForeColor);
+
+                Module("ADC1").Checked = true;
+                DoubleClick(Cell("PA0", "U0RX"));
+                DoubleClick(Cell("PA0", "U0RX"));
+                Assert.False(Module("UART0").Checked);
+                Assert.Equal(Color.Black, Module("UART0").ForeColor);
+            });
+        }
+
+        [Fact]
         public void TickedModuleGoesThroughTheSolver()
         {
             Run(() =>
