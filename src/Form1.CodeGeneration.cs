@@ -165,38 +165,37 @@ namespace PinSetup2
                     string newFileName = Path.ChangeExtension(savedFileName, "h");
                     try
                     {
-                        // The first writer gets the C source and the second gets the header.
-                        StreamWriter HeaderWriter = new StreamWriter(saveHeaderFileDialog.FileName);
-                        StreamWriter HeaderWriter2 = new StreamWriter(newFileName);
+                        StreamWriter SourceWriter = new StreamWriter(saveHeaderFileDialog.FileName);
+                        StreamWriter HeaderWriter = new StreamWriter(newFileName);
                         
                         String filename = Path.GetFileName(newFileName);
+                        WriteLicenseHeader(SourceWriter);
                         WriteLicenseHeader(HeaderWriter);
-                        WriteLicenseHeader(HeaderWriter2);
-                        HeaderWriter.Write("\n");
-                        HeaderWriter.Write("#include <stdint.h>\n");
-                        HeaderWriter.Write("#include <stdbool.h>\n");
+                        SourceWriter.Write("\n");
+                        SourceWriter.Write("#include <stdint.h>\n");
+                        SourceWriter.Write("#include <stdbool.h>\n");
                         // The source includes its own header by bare file name, so both files must
                         // stay in the same directory.
-                        HeaderWriter.Write("#include \"" + filename + "\"\n");
-                        HeaderWriter.Write("#include \"inc/hw_types.h\"\n");
-                        HeaderWriter.Write("#include \"inc/hw_memmap.h\"\n");
-                        HeaderWriter.Write("#include \"inc/hw_gpio.h\"\n");
-                        HeaderWriter.Write("#include \"driverlib/sysctl.h\"\n");
-                        HeaderWriter.Write("#include \"driverlib/pin_map.h\"\n");
+                        SourceWriter.Write("#include \"" + filename + "\"\n");
+                        SourceWriter.Write("#include \"inc/hw_types.h\"\n");
+                        SourceWriter.Write("#include \"inc/hw_memmap.h\"\n");
+                        SourceWriter.Write("#include \"inc/hw_gpio.h\"\n");
+                        SourceWriter.Write("#include \"driverlib/sysctl.h\"\n");
+                        SourceWriter.Write("#include \"driverlib/pin_map.h\"\n");
                         if (ROMBox.CheckState == CheckState.Checked)
-                            HeaderWriter.Write("#include \"driverlib/rom_map.h\"\n");
-                        HeaderWriter.Write("#include \"driverlib/gpio.h\"\n");
-                        HeaderWriter.Write("\n");
-                        HeaderWriter.Write("//*****************************************************************************\n");
+                            SourceWriter.Write("#include \"driverlib/rom_map.h\"\n");
+                        SourceWriter.Write("#include \"driverlib/gpio.h\"\n");
+                        SourceWriter.Write("\n");
+                        SourceWriter.Write("//*****************************************************************************\n");
 
                         // Strips ".h" to build the include guard. For example, "pins.h" becomes
                         // "pins", which gives __PINS_H__.
                         String FileNameNoh = filename.TrimEnd('h');
                         FileNameNoh = FileNameNoh.TrimEnd('.');
-                        HeaderWriter2.Write("\n#ifndef __"+FileNameNoh.ToUpper()+"_H__\n");
-                        HeaderWriter2.Write("#define __"+FileNameNoh.ToUpper()+"_H__\n");
-                        HeaderWriter2.Write("\nextern void PortFunctionInit(void);");
-                        HeaderWriter2.Write("\n\n#endif //  __"+FileNameNoh.ToUpper()+"_H__\n");
+                        HeaderWriter.Write("\n#ifndef __"+FileNameNoh.ToUpper()+"_H__\n");
+                        HeaderWriter.Write("#define __"+FileNameNoh.ToUpper()+"_H__\n");
+                        HeaderWriter.Write("\nextern void PortFunctionInit(void);");
+                        HeaderWriter.Write("\n\n#endif //  __"+FileNameNoh.ToUpper()+"_H__\n");
 
                         for (int i = 0; i < globalCounter; i++)
                         {
@@ -273,8 +272,8 @@ namespace PinSetup2
                         portsPeripheralPeriph = new string[globalCounter];
                         gpioPortArray = new char[globalCounter];
                     
-                        HeaderWriter.Write("void");
-                        HeaderWriter.Write("\nPortFunctionInit(void)\n{\n");
+                        SourceWriter.Write("void");
+                        SourceWriter.Write("\nPortFunctionInit(void)\n{\n");
 
                         // The "Enable Peripheral Clocks" heading is written once, and only if at
                         // least one chosen pin is not TRACE.
@@ -282,9 +281,9 @@ namespace PinSetup2
                         {
                             if (portsFunctions[i] != null && portsPeripheral[i].ToUpper() != "TRACE")
                             {
-                                HeaderWriter.Write("    //\n");
-                                HeaderWriter.Write("    // Enable Peripheral Clocks \r\n");
-                                HeaderWriter.Write("    //\n");
+                                SourceWriter.Write("    //\n");
+                                SourceWriter.Write("    // Enable Peripheral Clocks \r\n");
+                                SourceWriter.Write("    //\n");
                                 break;
                             }
                         }
@@ -333,12 +332,12 @@ namespace PinSetup2
                                     if (portsPeripheral[i].ToUpper() == "ADC")
                                     {
                                         if (ADC0Enabled)
-                                            HeaderWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_ADC0);\r\n");
+                                            SourceWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_ADC0);\r\n");
                                         if (ADC1Enabled)
-                                            HeaderWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_ADC1);\r\n");
+                                            SourceWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_ADC1);\r\n");
                                     }
                                     else if (portsPeripheral[i] != "DIVSCLK")
-                                        HeaderWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_" + portsPeripheralPeriph[i].ToUpper() + ");\r\n");
+                                        SourceWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_" + portsPeripheralPeriph[i].ToUpper() + ");\r\n");
                                 }
                             }
                         }
@@ -373,7 +372,7 @@ namespace PinSetup2
                         for (int i = 0; i < globalCounter; i++)
                         {
                             if (gpioPortArray[i] != 0)
-                                HeaderWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_GPIO" + gpioPortArray[i] + ");\r\n");
+                                SourceWriter.Write("    " + SCTL + "(SYSCTL_PERIPH_GPIO" + gpioPortArray[i] + ");\r\n");
                         }
 
                         // Each key array is copied, because Array.Sort(keys, items) reorders the
@@ -404,9 +403,9 @@ namespace PinSetup2
                                 
                                 if (Regex.IsMatch(portsFunctions[i], "GPIO"))
                                 {
-                                    HeaderWriter.Write("\n    //");
-                                    HeaderWriter.Write("\n    // Enable pin " + portsAvailable[i] + " for " + portsFunctions[i] + "\r\n");
-                                    HeaderWriter.Write("    //\n");
+                                    SourceWriter.Write("\n    //");
+                                    SourceWriter.Write("\n    // Enable pin " + portsAvailable[i] + " for " + portsFunctions[i] + "\r\n");
+                                    SourceWriter.Write("    //\n");
 
 
                                     // Only the first 15 lockedPorts entries are checked. A locked
@@ -416,24 +415,24 @@ namespace PinSetup2
                                     {
                                         if (lockedPorts[k] == portsAvailable[i].ToUpper())
                                         {
-                                            HeaderWriter.Write("\n    //");
-                                            HeaderWriter.Write("\n    //First open the lock and select the bits we want to modify in the GPIO commit register.\r\n");
-                                            HeaderWriter.Write("    //\n");
+                                            SourceWriter.Write("\n    //");
+                                            SourceWriter.Write("\n    //First open the lock and select the bits we want to modify in the GPIO commit register.\r\n");
+                                            SourceWriter.Write("    //\n");
 
-                                            HeaderWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_LOCK) = GPIO_LOCK_KEY;\r\n");
+                                            SourceWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_LOCK) = GPIO_LOCK_KEY;\r\n");
                                             // The commit mask has one bit per pin. For pin 7 it is
                                             // 1 << 7 = 0x80, and for pin 0 it is 0x1.
-                                            HeaderWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_CR) = 0x" + string.Format("{0:X}", (1 << (int)char.GetNumericValue(portGPIONum2))) + ";\r\n");
+                                            SourceWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_CR) = 0x" + string.Format("{0:X}", (1 << (int)char.GetNumericValue(portGPIONum2))) + ";\r\n");
 
-                                            HeaderWriter.Write("\n    //");
-                                            HeaderWriter.Write("\n    //Now modify the configuration of the pins that we unlocked.\r\n");
-                                            HeaderWriter.Write("    //\n");
+                                            SourceWriter.Write("\n    //");
+                                            SourceWriter.Write("\n    //Now modify the configuration of the pins that we unlocked.\r\n");
+                                            SourceWriter.Write("    //\n");
                                             break;
                                         }
                                     }
                                     // The stored function completes the call name. "GPIOInput"
                                     // gives GPIOPinTypeGPIOInput(GPIO_PORTx_BASE, GPIO_PIN_n).
-                                    HeaderWriter.Write("    " + GPIO + portsFunctions[i] + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ");\r\n");
+                                    SourceWriter.Write("    " + GPIO + portsFunctions[i] + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ");\r\n");
                                 }
                                 else if (portsPeripheral[i].ToUpper() != "TRACE")
                                 {
@@ -495,26 +494,26 @@ namespace PinSetup2
                                         if (lockedPorts[k] == portsAvailable[i].ToUpper())
                                         {
                                             changedLocked = true;
-                                            HeaderWriter.Write("\n    //");
-                                            HeaderWriter.Write("\n    // Enable pin " + portsAvailable[i] + " for " + portsPeripheralComplete[i].ToUpper() + " " + portsFunctions[i]);     
-                                            HeaderWriter.Write("\n    // First open the lock and select the bits we want to modify in the GPIO commit register.\r\n");
-                                            HeaderWriter.Write("    //\n");
+                                            SourceWriter.Write("\n    //");
+                                            SourceWriter.Write("\n    // Enable pin " + portsAvailable[i] + " for " + portsPeripheralComplete[i].ToUpper() + " " + portsFunctions[i]);     
+                                            SourceWriter.Write("\n    // First open the lock and select the bits we want to modify in the GPIO commit register.\r\n");
+                                            SourceWriter.Write("    //\n");
 
-                                            HeaderWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_LOCK) = GPIO_LOCK_KEY;\r\n");
-                                            HeaderWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_CR) = 0x" + string.Format("{0:X}", (1 << (int)char.GetNumericValue(portGPIONum2))) + ";\r\n");
+                                            SourceWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_LOCK) = GPIO_LOCK_KEY;\r\n");
+                                            SourceWriter.Write("    HWREG(GPIO_PORT" + portGPIONum + "_BASE + GPIO_O_CR) = 0x" + string.Format("{0:X}", (1 << (int)char.GetNumericValue(portGPIONum2))) + ";\r\n");
 
-                                            HeaderWriter.Write("\n    //");
-                                            HeaderWriter.Write("\n    // Now modify the configuration of the pins that we unlocked.\r\n");
-                                            HeaderWriter.Write("    //\n");
+                                            SourceWriter.Write("\n    //");
+                                            SourceWriter.Write("\n    // Now modify the configuration of the pins that we unlocked.\r\n");
+                                            SourceWriter.Write("    //\n");
                                             break;
                                         }
                                     }
                                     if (!changedLocked)
                                     {
                                         
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    // Enable pin " + portsAvailable[i] + " for " + portsPeripheralComplete[i].ToUpper() + " " + portsFunctions[i] + "\r\n");
-                                        HeaderWriter.Write("    //\n");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    // Enable pin " + portsAvailable[i] + " for " + portsPeripheralComplete[i].ToUpper() + " " + portsFunctions[i] + "\r\n");
+                                        SourceWriter.Write("    //\n");
                                     }
                                     changedLocked = false;
 
@@ -527,37 +526,37 @@ namespace PinSetup2
                                     {
                                         if (!Regex.IsMatch(portsPeripheral[i], "ADC|PECIAnalog|USBAnalog"))
                                         {
-                                            HeaderWriter.Write("    " + IPC + "(GPIO_" + portsAvailable[i].ToUpper() + "_" + portsFunctions[i] + ");\r\n");
+                                            SourceWriter.Write("    " + IPC + "(GPIO_" + portsAvailable[i].ToUpper() + "_" + portsFunctions[i] + ");\r\n");
                                         }
                                     }
                                     // Hibernate and NMI pins are handed to hardware control with a
                                     // 2 mA push-pull pad instead of a GPIOPinType call.
                                     if (portsPeripheral[i].ToUpper() == "HIBERNATE")
                                     {
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    // Make the pin(s) be peripheral controlled");
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    " + GPIODIR + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_DIR_MODE_HW);\r\n");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    // Make the pin(s) be peripheral controlled");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    " + GPIODIR + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_DIR_MODE_HW);\r\n");
 
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    //  Set the pad(s) for standard push-pull operation.");
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    " + GPIOPAD + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_STRENGTH_2MA,GPIO_PIN_TYPE_STD);\r\n");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    //  Set the pad(s) for standard push-pull operation.");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    " + GPIOPAD + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_STRENGTH_2MA,GPIO_PIN_TYPE_STD);\r\n");
                                     }
                                     else if (portsPeripheral[i].ToUpper() == "NMI")
                                     {
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    // Make the pin(s) be peripheral controlled");
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    " + GPIODIR + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_DIR_MODE_HW);\r\n");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    // Make the pin(s) be peripheral controlled");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    " + GPIODIR + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_DIR_MODE_HW);\r\n");
 
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    //  Set the pad(s) for standard push-pull operation.");
-                                        HeaderWriter.Write("\n    //");
-                                        HeaderWriter.Write("\n    " + GPIOPAD + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_STRENGTH_2MA,GPIO_PIN_TYPE_STD);\r\n");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    //  Set the pad(s) for standard push-pull operation.");
+                                        SourceWriter.Write("\n    //");
+                                        SourceWriter.Write("\n    " + GPIOPAD + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ", GPIO_STRENGTH_2MA,GPIO_PIN_TYPE_STD);\r\n");
                                     }
                                     else
-                                        HeaderWriter.Write("    " + GPIO + portsPeripheral[i] + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ");\r\n");
+                                        SourceWriter.Write("    " + GPIO + portsPeripheral[i] + "(GPIO_PORT" + portGPIONum + "_BASE, GPIO_PIN_" + portGPIONum2 + ");\r\n");
                                 }
                             
                             
@@ -567,7 +566,7 @@ namespace PinSetup2
 
                         // Closes PortFunctionInit. Every configuration line has to be written
                         // before this point.
-                        HeaderWriter.Write("}\n");
+                        SourceWriter.Write("}\n");
 
 
 
@@ -582,11 +581,11 @@ namespace PinSetup2
 
                         // The source and header are complete only after both writers are flushed
                         // and closed.
+                        SourceWriter.Flush();
+                        SourceWriter.Close();
+
                         HeaderWriter.Flush();
                         HeaderWriter.Close();
-
-                        HeaderWriter2.Flush();
-                        HeaderWriter2.Close();
                     }
                     catch (Exception ex)
                     {

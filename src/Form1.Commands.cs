@@ -128,13 +128,13 @@ namespace PinSetup2
             {
                 // A function column logs the function name. A click on the port or pin column
                 // means GPIO use, so the other branch logs a generic GPIO message instead.
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[pinDisplayDataGridView.CurrentCell.ColumnIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString()
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[pinDisplayDataGridView.CurrentCell.ColumnIndex, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString()
                + " enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString()
                + ", pin " + pinDisplayDataGridView[2, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() + ". WARNING: This is a JTAG pin", cCollision);
             }
             else
             {
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO function enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString()
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO function enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString()
                           + ", pin " + pinDisplayDataGridView[2, pinDisplayDataGridView.CurrentCell.RowIndex].Value.ToString() + ". WARNING: This is a JTAG pin", cCollision);
 
             }
@@ -539,7 +539,7 @@ namespace PinSetup2
                         str2 = (checker2[0] + checker2[1] + checker2[2]);
                         if (new Version(processingLine[2]) > new Version(VersionNumber))
                         {
-                            AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "WARNING: This file was created with a newer version of the Zalsatec C Series PinMux Utility and may not load correcltly", cCollision);
+                            AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "WARNING: This file was created with a newer version of the Zalsatec C Series PinMux Utility and may not load correcltly", cCollision);
                             LogBox.ScrollToCaret();
                             globalStatusLine += 1;
                         }
@@ -686,14 +686,14 @@ namespace PinSetup2
                                                                 // becomes locked. Column 0 "Lock" marks the row so
                                                                 // later locked cells on it stay quiet.
                                                                 if (pinDisplayDataGridView[0, oneCell.RowIndex].Value.ToString() != "Lock")
-                                                                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Port " + pinDisplayDataGridView[1, oneCell.RowIndex].Value.ToString() + " locked by user ", cCollision);
+                                                                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Port " + pinDisplayDataGridView[1, oneCell.RowIndex].Value.ToString() + " locked by user ", cCollision);
                                                                 pinDisplayDataGridView[0, oneCell.RowIndex].Value = "Lock";
                                                                 globalStatusLine = globalStatusLine + 1;
                                                                 LogBox.ScrollToCaret();
                                                             break;
                                                         case "cCollision":
                                                             pinDisplayDataGridView[j, oneCell.RowIndex].Style.BackColor = cCollision;
-                                                            AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Collision could not be solved. Colliding function " + pinDisplayDataGridView[j, oneCell.RowIndex].Value.ToString() + " shown in Red ", cCollision);
+                                                            AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Collision could not be solved. Colliding function " + pinDisplayDataGridView[j, oneCell.RowIndex].Value.ToString() + " shown in Red ", cCollision);
                                                             globalStatusLine++;
                                                             LogBox.ScrollToCaret();
                                                             break;
@@ -746,7 +746,7 @@ namespace PinSetup2
                     return i;
                 }
             }
-            AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "This pin file is corrupted", cCollision);
+            AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "This pin file is corrupted", cCollision);
 
             LogBox.ScrollToCaret();
             globalStatusLine++;
@@ -778,7 +778,7 @@ namespace PinSetup2
                 return;
             // checkCollisions can change the collision-warning checkbox, so the user's setting is
             // saved here and restored afterwards.
-            bool boo = CollisionWarnings.Checked;
+            bool cwarning = CollisionWarnings.Checked;
             // the logic goes: if a cell state is X and it is double clicked, the new state will be Y
             // the Y state takes into account the states of other cells in that row;
             // the methodology above also sets the other cells to the correct states
@@ -841,14 +841,14 @@ namespace PinSetup2
             // the check collisions method may turn off the check box.
             //Either check the box, or save the state before checking collision then render state
             // back to it's initial state
-            CollisionWarnings.Checked = boo;
+            CollisionWarnings.Checked = cwarning;
             // CollisionDialog may be absent or closed, so any exception from resetting its
             // checkbox is ignored.
             try
             {
                 CollisionDialog.collisionCheckBox.Checked = false;
             }
-            catch (Exception Eo)
+            catch (Exception)
             { }
             CheckPeripherals();
             UpdateStatusBar();
@@ -864,17 +864,17 @@ namespace PinSetup2
                 LogBox.BackColor = cLogBoxAttention;
                 timer1.Enabled = true;
                 timer1.Start();
-                AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + "The maximum number of selected cells has been exceeded, please select less cells and then try again", cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + "The maximum number of selected cells has been exceeded, please select less cells and then try again", cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
                 return;
             }
             globalUser = "user";
             gCheckedbyUser = false;
-            bool boo = CollisionWarnings.Checked;
+            bool cwarning = CollisionWarnings.Checked;
             globalEnableComplete = true;
             // Appending empty text sets the log's insertion colour before the later messages.
-            AppendRickText(LogBox, "", cCollision);
+            AppendRichText(LogBox, "", cCollision);
             if (pinDisplayDataGridView.SelectedCells.Count > 1)
             {
                 globalEnableComplete = false;
@@ -894,7 +894,7 @@ namespace PinSetup2
                 {
                     CollisionDialog.collisionCheckBox.Checked = false;
                 }
-                catch (Exception Ez)
+                catch (Exception)
                 { }
             }
             else
@@ -903,12 +903,12 @@ namespace PinSetup2
                 checkCollisions(pinDisplayDataGridView[displayCOL, displayROW], -1);
             }
             //restore checkbox
-            CollisionWarnings.Checked = boo;
+            CollisionWarnings.Checked = cwarning;
             try
             {
                 CollisionDialog.collisionCheckBox.Checked = false;
             }
-            catch (Exception Eunusedvar)
+            catch (Exception)
             { }
             CheckPeripherals();
             UpdateStatusBar();

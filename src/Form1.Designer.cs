@@ -460,7 +460,7 @@ namespace PinSetup2
 			this.ROMBox.Size = new System.Drawing.Size(110, 20);
 			this.ROMBox.TabIndex = 7;
 			this.ROMBox.Text = "Use ROM APIs";
-			this.ROMBox.MouseEnter += new System.EventHandler(this.nothing2);
+			this.ROMBox.MouseEnter += new System.EventHandler(this.ROM_hover);
 			this.ROMBox.MouseLeave += new System.EventHandler(this.ROM_leave);
 			// 
 			// pictureBox1
@@ -504,7 +504,7 @@ namespace PinSetup2
 			this.pinDisplayDataGridView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnDataGridDoubleClick);
 			this.pinDisplayDataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.onRightClick);
 			this.pinDisplayDataGridView.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseEnter);
-			this.pinDisplayDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseLeaveBox4);
+			this.pinDisplayDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.onMouseLeave);
 			this.pinDisplayDataGridView.CellStyleChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.onCellStyleChanged);
 			// 
 			// label1
@@ -900,7 +900,7 @@ namespace PinSetup2
 
 		private void onEnableInput(System.Object sender, System.EventArgs e)		
 		{
-			bool b = CollisionWarnings.Checked;
+			bool cwarning = CollisionWarnings.Checked;
 			gCheckedbyUser = false;
 			DataGridViewRow currentPinRow;
 			DataGridViewColumn columnSelected;
@@ -908,7 +908,7 @@ namespace PinSetup2
 			if (pinDisplayDataGridView.SelectedCells.Count > 1)
 			{
 				globalEnableComplete = true;
-				AppendRickText(LogBox, "", cCollision);
+				AppendRichText(LogBox, "", cCollision);
 				foreach (DataGridViewCell currentPinCell in pinDisplayDataGridView.SelectedCells)
 				{
 					globalEnableComplete = false;
@@ -953,7 +953,7 @@ namespace PinSetup2
 
 			}
 
-			CollisionWarnings.Checked = b;
+			CollisionWarnings.Checked = cwarning;
 			UpdateStatusBar();
 			gCheckedbyUser = true;
 
@@ -962,7 +962,7 @@ namespace PinSetup2
 		
 		private void onEnableOutput(System.Object sender, System.EventArgs e)		
 		{
-			bool b = CollisionWarnings.Checked;
+			bool cwarning = CollisionWarnings.Checked;
 			gCheckedbyUser = false;
 			DataGridViewRow currentPinRow;
 			DataGridViewColumn columnSelected;
@@ -970,7 +970,7 @@ namespace PinSetup2
 			if (pinDisplayDataGridView.SelectedCells.Count > 1)
 			{
 				globalEnableComplete = true;
-				AppendRickText(LogBox, "", cCollision);
+				AppendRichText(LogBox, "", cCollision);
 				foreach (DataGridViewCell currentPinCell in pinDisplayDataGridView.SelectedCells)
 				{
 					globalEnableComplete = false;
@@ -1015,7 +1015,7 @@ namespace PinSetup2
 
 			}
 
-			CollisionWarnings.Checked = b;
+			CollisionWarnings.Checked = cwarning;
 			UpdateStatusBar();
 			gCheckedbyUser = true;
 
@@ -1025,7 +1025,7 @@ namespace PinSetup2
 		private void onEnableOpenDrain(System.Object sender, System.EventArgs e)
 		{
 
-			bool b = CollisionWarnings.Checked;
+			bool cwarning = CollisionWarnings.Checked;
 			gCheckedbyUser = false;
 			DataGridViewRow currentPinRow;
 			DataGridViewColumn columnSelected;
@@ -1033,7 +1033,7 @@ namespace PinSetup2
 			if (pinDisplayDataGridView.SelectedCells.Count > 1)
 			{
 				globalEnableComplete = true;
-				AppendRickText(LogBox, "", cCollision);
+				AppendRichText(LogBox, "", cCollision);
 				foreach (DataGridViewCell currentPinCell in pinDisplayDataGridView.SelectedCells)
 				{
 					globalEnableComplete = false;
@@ -1079,7 +1079,7 @@ namespace PinSetup2
 			}
 
 
-			CollisionWarnings.Checked = b;
+			CollisionWarnings.Checked = cwarning;
 			UpdateStatusBar();
 			gCheckedbyUser = true;
 
@@ -1116,7 +1116,7 @@ namespace PinSetup2
 						
 		//HOVER COMMANDS
 
-		private void nothing2(object sender, System.EventArgs e)
+		private void ROM_hover(object sender, System.EventArgs e)
 		{
 			HelpBox.Text = "Select this option to generate code using ROM APIs";
 			HelpBox.BackColor = cDisabled;
@@ -1375,7 +1375,7 @@ namespace PinSetup2
 
 		}
 
-		private void onMouseLeaveBox4(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
+		private void onMouseLeave(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
 			
 			HelpBox.BackColor = cBackDefault;
@@ -1403,7 +1403,7 @@ namespace PinSetup2
 
 		}
 
-		public void AppendRickText(RichTextBox box, string text, Color color)
+		public void AppendRichText(RichTextBox box, string text, Color color)
 		{
 			if (globalEnableComplete)
 			{
@@ -1467,7 +1467,7 @@ namespace PinSetup2
 									ADC0Enabled = true;
 									ADC1Enabled = true;
 									e.Node.ForeColor = cFullyEnabled;
-									AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
+									AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
 									globalStatusLine++;
 									LogBox.ScrollToCaret();
 									return;
@@ -1477,7 +1477,7 @@ namespace PinSetup2
 									ADC0Enabled = true;
 									ADC1Enabled = true;
 									e.Node.ForeColor = cPartiallyEnabled;
-									AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
+									AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
 									globalStatusLine++;
 									LogBox.ScrollToCaret();
 								}
@@ -1496,7 +1496,7 @@ namespace PinSetup2
 									ADC0Enabled = true;
 									ADC1Enabled = true;
 									e.Node.ForeColor = cFullyEnabled;
-									AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
+									AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
 									globalStatusLine++;
 									LogBox.ScrollToCaret();
 									return;
@@ -1506,7 +1506,7 @@ namespace PinSetup2
 									ADC0Enabled = true;
 									ADC1Enabled = true;
 									e.Node.ForeColor = cPartiallyEnabled;
-									AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
+									AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now enabled ", cCollision);
 									globalStatusLine++;
 									LogBox.ScrollToCaret();
 								}
@@ -1528,7 +1528,7 @@ namespace PinSetup2
 									ADC0Enabled = false;
 									ADC1Enabled = true;
 									e.Node.ForeColor = cForeDefault;
-									AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now disabled ", cCollision);
+									AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now disabled ", cCollision);
 									globalStatusLine++;
 									LogBox.ScrollToCaret();
 									return;
@@ -1547,7 +1547,7 @@ namespace PinSetup2
 									ADC0Enabled = true;
 									ADC1Enabled = false;
 									e.Node.ForeColor = cForeDefault;
-									AppendRickText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now disabled", cCollision);
+									AppendRichText(LogBox, "\r\n" + globalStatusLine + ": " + e.Node.Text + " is now disabled", cCollision);
 									globalStatusLine++;
 									LogBox.ScrollToCaret();
 									return;
@@ -1610,7 +1610,7 @@ namespace PinSetup2
 					for (searchIndex = 0; searchIndex < pinCounterOld; searchIndex++)
 					{
 						peripheralFound = false;
-						AppendRickText(LogBox, "", cCollision);
+						AppendRichText(LogBox, "", cCollision);
 						globalEnableComplete = false;
 						if (searchPeripheralFunctions[searchIndex] != null)
 						{
@@ -1656,7 +1656,7 @@ namespace PinSetup2
 						ADC1Enabled = false;
 					}
 
-					AppendRickText(LogBox, "", cCollision);
+					AppendRichText(LogBox, "", cCollision);
 					globalEnableComplete = false;
 					for (int z = 0; z < pinCounterOld; z++)
 					{
@@ -1697,7 +1697,7 @@ namespace PinSetup2
 		{
 			globalUser = "user";
 			gCheckedbyUser = false;
-			bool boo = CollisionWarnings.Checked;
+			bool cwarning = CollisionWarnings.Checked;
 			if (pinDisplayDataGridView.SelectedCells.Count > 1)
 			{
 				foreach (DataGridViewCell o in pinDisplayDataGridView.SelectedCells)
@@ -1705,7 +1705,7 @@ namespace PinSetup2
 			}
 			else
 				SetCell(displayCOL, displayROW, 0);
-			CollisionWarnings.Checked = boo;
+			CollisionWarnings.Checked = cwarning;
 			try
 			{
 				CollisionDialog.collisionCheckBox.Checked = false;
@@ -1733,7 +1733,7 @@ namespace PinSetup2
 			}
 			if (locking)
 			{
-				AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Port " + pinDisplayDataGridView[1, displayROW].Value.ToString() + " locked by user ", cCollision);
+				AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + "Port " + pinDisplayDataGridView[1, displayROW].Value.ToString() + " locked by user ", cCollision);
 				globalStatusLine++;
 				LogBox.ScrollToCaret();
 			}

@@ -928,7 +928,7 @@ namespace PinSetup2
 
                 if (globalUser == "user")
                 {
-                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": User said YES to collision solver, trying to solve collision...", cCollision);
+                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": User said YES to collision solver, trying to solve collision...", cCollision);
                     globalStatusLine++;
                     LogBox.ScrollToCaret();
                 }
@@ -997,7 +997,7 @@ namespace PinSetup2
 
                 if (globalUser == "user")
                 {
-                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": User said NO to collision solver, colliding cell was disabled", cCollision);
+                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": User said NO to collision solver, colliding cell was disabled", cCollision);
                     globalStatusLine++;
                     LogBox.ScrollToCaret();
                 }
@@ -1015,7 +1015,7 @@ namespace PinSetup2
                        if(oldPeriph != pinDisplayDataGridView[collidingMux, row].Value.ToString())
                        {
 
-                        AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Collision could not be solved. Colliding function " + pinDisplayDataGridView[collidingMux, row].Value.ToString() + " shown in Red ", cCollision);
+                        AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Collision could not be solved. Colliding function " + pinDisplayDataGridView[collidingMux, row].Value.ToString() + " shown in Red ", cCollision);
                         globalStatusLine++;
                         LogBox.ScrollToCaret();
                         
@@ -1025,7 +1025,7 @@ namespace PinSetup2
                 }
                 else
                 {
-                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Collision could not be solved. Colliding function " + pinDisplayDataGridView[collidingMux, row].Value.ToString() + " shown in Red ", cCollision);
+                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Collision could not be solved. Colliding function " + pinDisplayDataGridView[collidingMux, row].Value.ToString() + " shown in Red ", cCollision);
                     globalStatusLine++;
                     LogBox.ScrollToCaret();
 

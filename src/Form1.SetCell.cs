@@ -25,7 +25,7 @@ namespace PinSetup2 {
         //don't act when port is locked
         //and add warning message to log window
         else if (((pinDisplayDataGridView[0, j].Value.ToString() == "Lock")) && checkState != 2) {
-          AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Port " + pinDisplayDataGridView[1, j].Value.ToString() + " is locked, unlock to edit", cCollision);
+          AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Port " + pinDisplayDataGridView[1, j].Value.ToString() + " is locked, unlock to edit", cCollision);
           globalStatusLine++;
           LogBox.ScrollToCaret();
           LogBox.BackColor = cLogBoxAttention;
@@ -59,7 +59,7 @@ namespace PinSetup2 {
                   // The module tree count is decremented before the log line, while the cell still
                   // holds the function name.
                   updateModuleTree(pinDisplayDataGridView[i, j].Value.ToString(), "decrement");
-                  AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                  AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                   globalStatusLine++;
                   LogBox.ScrollToCaret();
 
@@ -70,7 +70,7 @@ namespace PinSetup2 {
                     pinDisplayDataGridView.FirstDisplayedScrollingRowIndex = j;
                   }
                 } else {
-                  AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO function is not enabled. To disable a funtion, disable from the enabled cell", cCollision);
+                  AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO function is not enabled. To disable a funtion, disable from the enabled cell", cCollision);
                   globalStatusLine++;
                   LogBox.ScrollToCaret();
 
@@ -102,7 +102,7 @@ namespace PinSetup2 {
                 //if cell is in collision, free it
 
                 pinDisplayDataGridView[i, j].Style.BackColor = cBackDefault;
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Colliding cell " + pinDisplayDataGridView[i, j].Value.ToString() + " from port " + pinDisplayDataGridView[1, j].Value.ToString() + " disabled by " + globalUser, cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Colliding cell " + pinDisplayDataGridView[i, j].Value.ToString() + " from port " + pinDisplayDataGridView[1, j].Value.ToString() + " disabled by " + globalUser, cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
                 //if that cell was the last in collision, leave Collision state of cell in column 1 and 2
@@ -118,7 +118,7 @@ namespace PinSetup2 {
                 // Clearing GPIOFunctions[j] stops the GPIO recovery loop below from restoring the
                 // mode that was just switched off.
                 GPIOFunctions[j] = null;
-                AppendRickText(LogBox, "\r\n"+globalStatusLine.ToString() + ": GPIO disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n"+globalStatusLine.ToString() + ": GPIO disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
 
@@ -145,7 +145,7 @@ namespace PinSetup2 {
                 pinDisplayDataGridView[2, j].Style.BackColor = cBackDefault;
                 pinDisplayDataGridView[0, j].Value = "Disabled";
                 GPIOFunctions[j] = null;
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
 
@@ -173,7 +173,7 @@ namespace PinSetup2 {
                 pinDisplayDataGridView[2, j].Style.BackColor = cBackDefault;
                 pinDisplayDataGridView[0, j].Value = "Disabled";
                 GPIOFunctions[j] = null;
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO disabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
 
@@ -198,7 +198,7 @@ namespace PinSetup2 {
               // clicking the JTAG cell itself.
               case "Black":
                 //JTAG pins cannot be disabled directly
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ":Pin is enabled as JTAG and cannot be disabled unless an alternate function in enabled", cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ":Pin is enabled as JTAG and cannot be disabled unless an alternate function in enabled", cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
                 break;
@@ -242,7 +242,7 @@ namespace PinSetup2 {
                     pinDisplayDataGridView[2, j].Style.BackColor = cGPIOInput;
                     // The GPIOInput message says "with open drain" while the cell colour is
                     // cGPIOInput. The wording is kept as it stands in the log.
-                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Input with open drain enabled by solver in Port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Input with open drain enabled by solver in Port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                     globalStatusLine++;
                     LogBox.ScrollToCaret();
                     break;
@@ -255,7 +255,7 @@ namespace PinSetup2 {
                     }
                     pinDisplayDataGridView[1, j].Style.BackColor = cGPIOOutput;
                     pinDisplayDataGridView[2, j].Style.BackColor = cGPIOOutput;
-                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output enabled by solver in Port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output enabled by solver in Port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                     globalStatusLine++;
                     LogBox.ScrollToCaret();
                     break;
@@ -268,7 +268,7 @@ namespace PinSetup2 {
                     }
                     pinDisplayDataGridView[1, j].Style.BackColor = cGPIOOutputOD;
                     pinDisplayDataGridView[2, j].Style.BackColor = cGPIOOutputOD;
-                    AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output with open drain enabled by solver in Port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                    AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output with open drain enabled by solver in Port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                     globalStatusLine++;
                     LogBox.ScrollToCaret();
                     break;
@@ -285,7 +285,7 @@ namespace PinSetup2 {
                 pinDisplayDataGridView[2, j].Style.BackColor = cEnabled;
 
                 pinDisplayDataGridView[0, j].Value = "Enabled";
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[Col, j].Value.ToString() + " enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[Col, j].Value.ToString() + " enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 LogBox.ScrollToCaret();
                 globalStatusLine++;
                 // The module tree count is incremented only for the promoted cell, which mirrors
@@ -384,7 +384,7 @@ namespace PinSetup2 {
                             timer1.Enabled = true;
                             timer1.Start();
 
-                            AppendRickText(LogBox, "\r\n" + globalStatusLine + ": Peripheral is already enabled in " + pinDisplayDataGridView[1, r].Value.ToString() + ". Peripherals can only be enabled in one pin at a time, disable from " + pinDisplayDataGridView[1, r].Value.ToString() + " if you want to enable it here", cCollision);
+                            AppendRichText(LogBox, "\r\n" + globalStatusLine + ": Peripheral is already enabled in " + pinDisplayDataGridView[1, r].Value.ToString() + ". Peripherals can only be enabled in one pin at a time, disable from " + pinDisplayDataGridView[1, r].Value.ToString() + " if you want to enable it here", cCollision);
                             LogBox.ScrollToCaret();
                             globalStatusLine++;
                           }
@@ -487,7 +487,7 @@ namespace PinSetup2 {
                             anotherEnabled = pinDisplayDataGridView[n, j].Value.ToString();
                           }
                         }
-                        AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " generated a collision with " + anotherEnabled + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                        AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " generated a collision with " + anotherEnabled + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                         globalStatusLine++;
                         LogBox.ScrollToCaret();
                         // globalEnableComplete is cleared so the caller can tell that the enable
@@ -510,19 +510,19 @@ namespace PinSetup2 {
                         // enabled only as placeholders. The method then returns early, so the
                         // normal enable log line and the scroll are skipped.
                         if (Regex.IsMatch(pinDisplayDataGridView[i, j].Value.ToString().ToUpper(), "TR(D[0-9]|CLK)")) {
-                          AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " is a TRACE pin and cannot be configured by this tool. It is the debugger's responsibility to configure TRACE pins correctly. TRACE functions are shown as enabled by this tool as a pin placeholder so that no other function is enabled in these pins when TRACE functionality is required", cCollision);
+                          AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " is a TRACE pin and cannot be configured by this tool. It is the debugger's responsibility to configure TRACE pins correctly. TRACE functions are shown as enabled by this tool as a pin placeholder so that no other function is enabled in these pins when TRACE functionality is required", cCollision);
                           LogBox.ScrollToCaret();
                           globalStatusLine++;
                           return;
 
                         } else if (Regex.IsMatch(pinDisplayDataGridView[i, j].Value.ToString(), "TMPR[0-9]")) {
-                          AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " The function of the tamper signals are completely configured by the tamper logic. No other configuration is necessary.", cCollision);
+                          AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " The function of the tamper signals are completely configured by the tamper logic. No other configuration is necessary.", cCollision);
                           LogBox.ScrollToCaret();
                           globalStatusLine++;
                           return;
                         }
 
-                        AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                        AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": " + pinDisplayDataGridView[i, j].Value.ToString() + " enabled by " + globalUser + " in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                         LogBox.ScrollToCaret();
                         globalStatusLine++;
                         if (globalUser != "user") {
@@ -546,7 +546,7 @@ namespace PinSetup2 {
                 // This is the same refusal as in the disable path. The label is never reached,
                 // because the default label returns first and White ends in break.
                 case "Black":
-                  AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Pin is enabled as JTAG and cannot be disabled unless an alternate function in enabled", cCollision);
+                  AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": Pin is enabled as JTAG and cannot be disabled unless an alternate function in enabled", cCollision);
                   globalStatusLine++;
                   LogBox.ScrollToCaret();
                   return;
@@ -626,7 +626,7 @@ namespace PinSetup2 {
                 pinDisplayDataGridView[i, j].Style.BackColor = cGPIOInput;
                 pinDisplayDataGridView[i + 1, j].Style.BackColor = cGPIOInput;
                 pinDisplayDataGridView[0, j].Value = "EnabledAsGPIO";
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Input enabled by user in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Input enabled by user in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
               }
@@ -687,7 +687,7 @@ namespace PinSetup2 {
                 pinDisplayDataGridView[i + 1, j].Style.BackColor = cGPIOOutput;
 
                 pinDisplayDataGridView[0, j].Value = "EnabledAsGPIO";
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output enabled by user in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output enabled by user in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
               }
@@ -745,7 +745,7 @@ namespace PinSetup2 {
                 pinDisplayDataGridView[i, j].Style.BackColor = cGPIOOutputOD;
                 pinDisplayDataGridView[i + 1, j].Style.BackColor = cGPIOOutputOD;
                 pinDisplayDataGridView[0, j].Value = "EnabledAsGPIO";
-                AppendRickText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output - Open Drain enabled by user in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
+                AppendRichText(LogBox, "\r\n" + globalStatusLine.ToString() + ": GPIO Output - Open Drain enabled by user in port " + pinDisplayDataGridView[1, j].Value.ToString() + ", pin " + pinDisplayDataGridView[2, j].Value.ToString(), cCollision);
                 globalStatusLine++;
                 LogBox.ScrollToCaret();
               }

@@ -47,7 +47,7 @@ namespace PinSetup2
         /// could make use of this function in order to introduce ports to count the number of
         /// timers used.
         /// </summary>
-        public void increIncrementPeripheralInstances()
+        public void incrementPeripheralInstances()
         {
             Number_Of_Instances++;
         }
