@@ -116,7 +116,7 @@ namespace PinSetup2
                             {
                                 if (pinDisplayDataGridView[1, pinrow.Index].Value.ToString() == portsAvailable[i] && pinDisplayDataGridView[pincol.Index, pinrow.Index].Value.ToString() != "Enabled" && pinDisplayDataGridView[pincol.Index, pinrow.Index].Value.ToString() != "Lock" && pincol.Index != 1 && pincol.Index != 2)
                                 {
-                                    portsFunctions[i] = (String)pinDisplayDataGridView[pincol.Index, pinrow.Index].Value.ToString();
+                                    portsFunctions[i] = pinDisplayDataGridView[pincol.Index, pinrow.Index].Value.ToString();
                                 }
                             }
                         }
@@ -265,12 +265,9 @@ namespace PinSetup2
                             }
                         }
 
-                        string[] portsPeripheralPeriph = null;
-                        char[] gpioPortArray = null;
+                        string[] portsPeripheralPeriph = new string[globalCounter];
+                        char[] gpioPortArray = new char[globalCounter];
                         bool isDifferent = false;
-
-                        portsPeripheralPeriph = new string[globalCounter];
-                        gpioPortArray = new char[globalCounter];
                     
                         SourceWriter.Write("void");
                         SourceWriter.Write("\nPortFunctionInit(void)\n{\n");
@@ -408,10 +405,9 @@ namespace PinSetup2
                                     SourceWriter.Write("    //\n");
 
 
-                                    // Only the first 15 lockedPorts entries are checked. A locked
-                                    // pin needs the lock key written and its bit set in the commit
-                                    // register before it can be reconfigured.
-                                    for (int k = 0; k < 15; k++)
+                                    // A locked pin needs the lock key written and its bit set in
+                                    // the commit register before it can be reconfigured.
+                                    for (int k = 0; k < lockedPorts.Length; k++)
                                     {
                                         if (lockedPorts[k] == portsAvailable[i].ToUpper())
                                         {
@@ -489,7 +485,7 @@ namespace PinSetup2
                                     // pin" line, so the plain block is written only when no lock
                                     // was opened.
                                     Boolean changedLocked = false;
-                                    for (int k = 0; k < 15; k++)
+                                    for (int k = 0; k < lockedPorts.Length; k++)
                                     {
                                         if (lockedPorts[k] == portsAvailable[i].ToUpper())
                                         {

@@ -147,7 +147,7 @@ namespace PinSetup2
             {
                 // JTAG_GPIOs holds up to eight row indices. Zero marks an unused slot, so row 0
                 // can never be recorded here.
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < JTAG_GPIOs.Length; i++)
                 {
                     if (JTAG_GPIOs[i] != 0)
                     {
@@ -162,7 +162,7 @@ namespace PinSetup2
             }
             // The list and JTAGEnabledIndex are reset together so the next warning starts from an
             // empty set.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < JTAG_GPIOs.Length; i++)
             {
                 JTAG_GPIOs[i] = 0;
             }
@@ -188,7 +188,7 @@ namespace PinSetup2
             pinDisplayDataGridView.Visible = true;
             if (asGPIO)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < JTAG_GPIOs.Length; i++)
                 {
                     if (JTAG_GPIOs[i] != 0)
                     {
@@ -201,7 +201,7 @@ namespace PinSetup2
             }
             else
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < JTAG_GPIOs.Length; i++)
                 {
                     if (JTAG_GPIOs[i] != 0)
                     {
@@ -216,7 +216,7 @@ namespace PinSetup2
 
             // Resetting the list, the index and the dialog reference matches OnJTAGYes, so the two
             // exits leave the same state.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < JTAG_GPIOs.Length; i++)
             {
                 JTAG_GPIOs[i] = 0;
             }
@@ -514,11 +514,8 @@ namespace PinSetup2
             FileStream pinFileStream = new FileStream(openPinFileDialog.FileName, System.IO.FileMode.Open);
             using (StreamReader fileReader = new StreamReader(pinFileStream))
             {
-                string[] checker = new string[] { "0", "0", "0" };
-                string[] checker2 = new string[] { "0", "0", "0" };
+                string[] checker2;
                 // The version "a.b.c" is compared part by part, so 1.10.0 is newer than 1.9.0.
-                checker = VersionNumber.Split(new[] { '.' });
-                string str1 = (checker[0] + checker[1] + checker[2]);
                 string str2 = null;
                 /************START READING**********************/
                 string line;
@@ -646,7 +643,6 @@ namespace PinSetup2
             FileStream pinFileStream2 = new FileStream(openPinFileDialog.FileName, System.IO.FileMode.Open);
             // The file is opened a second time for the lock pass; both streams are closed near the
             // end.
-            BinaryReader fileStreamReader = new BinaryReader(pinFileStream2);
             using (StreamReader fileReader = new StreamReader(pinFileStream2))
             {
                 string theLine;
@@ -659,9 +655,8 @@ namespace PinSetup2
 
                     while ((theLine = fileReader.ReadLine()) != null)
                     {
-                        // The '#' split is discarded straight away. Comment lines are skipped only
-                        // because they rarely contain exactly four commas.
-                        processingLine = theLine.Split(new[] { '#' });
+                        // Comment lines are skipped only because they rarely contain exactly four
+                        // commas.
                         processingLine = theLine.Split(new[] { ',' });
                         // look thru file for locked pins and reinstate
                         if (processingLine.Length == 4 && processingLine[3] != "cDisabled" && processingLine[3] != "cJTAG")

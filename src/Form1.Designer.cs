@@ -1346,7 +1346,6 @@ namespace PinSetup2
 								{
 									string[] StringArray = available.Split(',');
 									Array.Sort(StringArray);
-									available = null;
 									available = StringArray[0];
 									for (int i = 1; i < StringArray.Length; i++)
 									{

@@ -165,7 +165,6 @@ namespace PinSetup2
             string existingList = null;
             string existingFamilies = null;
             string family = null;
-            int firstRun = 0;
 
             //read the textfile with all the devicelines and families and create all the folders and lists needed.
             using (StreamReader sr = new StreamReader(root))
@@ -180,11 +179,6 @@ namespace PinSetup2
                     if (!Regex.IsMatch(readItems[0], "#") && readItems.Length > 1)
                     {
 
-
-                        if (firstRun == 0)
-                        {
-                            firstRun = 1;
-                        }
                         newPath = Path.Combine(rootPath, readItems[1]);
                         System.IO.Directory.CreateDirectory(newPath);
                         newPath2 = Application.StartupPath + "\\devices\\" + readItems[1];
@@ -606,14 +600,8 @@ namespace PinSetup2
             saved = true;
             deviceToSave = deviceComboBox.SelectedItem.ToString().ToLower();
 
-            if (pinDisplayDataGridView.CurrentCell != null)
-            {
-                int columncunter = pinDisplayDataGridView.FirstDisplayedScrollingColumnIndex;
-                int rowcounter = pinDisplayDataGridView.FirstDisplayedScrollingRowIndex;
-            }
-
             // The style-change handler is removed while the grid is rebuilt, so the recoloring in
-            // GetPinsInMux does not trigger it. It is added back at 572.
+            // GetPinsInMux does not trigger it. It is added back after GetPinsInMux.
             pinDisplayDataGridView.CellStyleContentChanged -= updater;
             pinDisplayDataGridView.Columns.Clear();
             pinDisplayDataGridView.Rows.Clear();

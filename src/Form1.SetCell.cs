@@ -402,9 +402,8 @@ namespace PinSetup2 {
                         pinDisplayDataGridView[1, j].Style.BackColor = cCollision;
                         pinDisplayDataGridView[2, j].Style.BackColor = cCollision;
                       } else {
-                        // JTAG_GPIOs has at least 8 entries, since the loops below walk 8 slots.
                         // JTAGEnabledIndex grows until the load-time reset further down, so more
-                        // than 8 pending rows would overflow it.
+                        // than 8 pending rows would overflow JTAG_GPIOs.
                         JTAG_GPIOs[JTAGEnabledIndex] = j;
                         JTAGEnabledIndex++;
 
@@ -450,7 +449,7 @@ namespace PinSetup2 {
 
                       } else {
 
-                        for (int k = 0; k < 8; k++) {
+                        for (int k = 0; k < JTAG_GPIOs.Length; k++) {
                           if (JTAG_GPIOs[k] != 0) {
                             pinDisplayDataGridView[1, JTAG_GPIOs[k]].Style.ForeColor = cForeDefault;
                             pinDisplayDataGridView[2, JTAG_GPIOs[k]].Style.ForeColor = cForeDefault;
@@ -458,7 +457,7 @@ namespace PinSetup2 {
                             pinDisplayDataGridView[2, JTAG_GPIOs[k]].Style.BackColor = cEnabled;
                           }
                         }
-                        for (int k = 0; k < 8; k++) {
+                        for (int k = 0; k < JTAG_GPIOs.Length; k++) {
                           JTAG_GPIOs[k] = 0;
                         }
                         JTAGEnabledIndex = 0;

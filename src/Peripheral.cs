@@ -68,7 +68,7 @@ namespace PinSetup2 {
             List<string> temp = new List<string>();
             temp.AddRange(pins);
             if (options != null)
-                for (int i = 0; i < options.ToArray().Length; i++) {
+                for (int i = 0; i < options.Count; i++) {
                     PartialPeripheral pp = options[i];
                     if (pp.name == (string) ((ComboBox) subControls[0]).SelectedItem) {
                         temp.AddRange(pp.pins);
@@ -102,7 +102,7 @@ namespace PinSetup2 {
         /// </summary>
         public void HandleVariableSwitch(object sender, EventArgs e) {
             List<string> temp = new List<string>();
-            for (int i = 0; i < options.ToArray().Length; i++) {
+            for (int i = 0; i < options.Count; i++) {
                 PartialPeripheral pp = options[i];
                 if (pp.selected) {
                     temp.AddRange(pp.pins);
@@ -112,7 +112,7 @@ namespace PinSetup2 {
                 options[i] = pp;
             }
             temp.Clear();
-            for (int i = 0; i < options.ToArray().Length; i++) {
+            for (int i = 0; i < options.Count; i++) {
                 PartialPeripheral pp = options[i];
                 if (pp.name == (string)((ComboBox)subControls[0]).SelectedItem) {
                     temp.AddRange(pp.pins);
@@ -134,7 +134,7 @@ namespace PinSetup2 {
                 c.Enabled = !c.Enabled;
                 // Assumes every sub-control is a CheckBox, which holds for combo peripherals.
                 if (((CheckBox)c).Checked) {
-                    for (int j = 0; j < options.ToArray().Length; j++)
+                    for (int j = 0; j < options.Count; j++)
                         if (c.Text == options[j].name)
                             temp.AddRange(options[j].pins);
                 }
@@ -154,7 +154,7 @@ namespace PinSetup2 {
         /// </summary>
         public void HandleComboOption(object sender, EventArgs e) {
             List<string> temp = new List<string>();
-            for (int i = 0; i < options.ToArray().Length; i++) {
+            for (int i = 0; i < options.Count; i++) {
                 if (((CheckBox)sender).Text == options[i].name)
                     temp.AddRange(options[i].pins);
             }
@@ -342,14 +342,14 @@ namespace PinSetup2 {
             if (type == PeripheralType.VARIABLE) {
                 // x equal to the count matches neither branch, so only the fixed pins are
                 // returned.
-                if (options != null && (x < 0 || x > options.ToArray().Length)) {
-                    for (int i = 0; i < options.ToArray().Length; i++) {
+                if (options != null && (x < 0 || x > options.Count)) {
+                    for (int i = 0; i < options.Count; i++) {
                         if (options[i].name == (string)((ComboBox)subControls[0]).SelectedItem) {
                             temp.AddRange(options[i].pins);
                         }
                     }
                 }
-                else if (options != null && x < options.ToArray().Length)
+                else if (options != null && x < options.Count)
                     temp.AddRange(options[x].pins);
             }
             return temp.ToArray();
