@@ -67,7 +67,7 @@ namespace PinSetup2
             /// changed to "h" gets the matching header. For example, "pins.c" also produces
             /// "pins.h".
             /// </summary>
-            private void saveFileDialog1_FileOk_1(object sender, EventArgs e)
+            private void saveHeaderFileDialog_FileOk(object sender, EventArgs e)
             {
                 
                 // These are the driver-library call names the generated code uses. When the ROM

@@ -395,7 +395,7 @@ namespace PinSetup2
 			// 
 			// saveHeaderFileDialog
 			// 
-			this.saveHeaderFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.saveFileDialog1_FileOk_1);
+			this.saveHeaderFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.saveHeaderFileDialog_FileOk);
 			// 
 			// savePinFileDialog
 			// 
@@ -1751,7 +1751,7 @@ namespace PinSetup2
 		}
 
 		// Any change of a cell's colours is a change of the pin setup.
-		private void dataGridView1_CellStyleContentChanged(object sender, DataGridViewCellStyleContentChangedEventArgs e)
+		private void pinDisplayDataGridView_CellStyleContentChanged(object sender, DataGridViewCellStyleContentChangedEventArgs e)
 		{
 			saved = false;
 		}
@@ -1760,7 +1760,7 @@ namespace PinSetup2
 		// the cell only when told.
 		private void onCellStyleChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			dataGridView1_CellStyleContentChanged(sender, null);
+			pinDisplayDataGridView_CellStyleContentChanged(sender, null);
 			pinDisplayDataGridView.InvalidateCell(e.ColumnIndex, e.RowIndex);
 		}
 

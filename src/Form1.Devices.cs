@@ -92,7 +92,7 @@ namespace PinSetup2
             InitializeComponent();
             // The handler is kept in a field so LoadDevice can detach and reattach the same
             // delegate around a grid rebuild.
-            updater = new DataGridViewCellStyleContentChangedEventHandler(dataGridView1_CellStyleContentChanged);
+            updater = new DataGridViewCellStyleContentChangedEventHandler(pinDisplayDataGridView_CellStyleContentChanged);
             // Must follow InitializeComponent because it fills deviceLineComboBox.
             LoadDeviceFamily();
             pinDisplayDataGridView.Focus();
